@@ -1,0 +1,25 @@
+using System;
+using System.Windows.Forms;
+using System.Globalization;
+
+namespace AlraVio
+{
+    public class ConvertRegIndex
+    {
+        public static int Convert(string str)
+        {
+            int num; 
+            bool check = false;
+            if(str.Contains("0x"))
+            {
+                check = int.TryParse(str.Substring(2), NumberStyles.HexNumber, null, out num);
+            }
+            else
+            {
+                check = int.TryParse(str, out num);
+            }
+
+            return num;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+//DocGen 
+
+using System;
+using System.ComponentModel.Design;
+using Vcl;
+using Ixvotix.BasicLab;
+using OpenWire;
+using System.Drawing.Design;
+using Ixvotix.SignalLab;
+
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+namespace LocalImports
+{
+	internal class BandFilter
+	{
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", EntryPoint = "SLBandFilter_o_TSLBandFilter_o_GetProperty_o_FreqLow", SetLastError = true)]
+		public static extern double SLBandFilter_o_TSLBandFilter_o_GetProperty_o_FreqLow(System.IntPtr _Instance);
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", EntryPoint = "SLBandFilter_o_TSLBandFilter_o_SetProperty_o_FreqLow", SetLastError = true)]
+		public static extern void SLBandFilter_o_TSLBandFilter_o_SetProperty_o_FreqLow(System.IntPtr _Instance, double _Value);
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", EntryPoint = "SLBandFilter_o_TSLBandFilter_o_GetProperty_o_FreqHigh", SetLastError = true)]
+		public static extern double SLBandFilter_o_TSLBandFilter_o_GetProperty_o_FreqHigh(System.IntPtr _Instance);
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", EntryPoint = "SLBandFilter_o_TSLBandFilter_o_SetProperty_o_FreqHigh", SetLastError = true)]
+		public static extern void SLBandFilter_o_TSLBandFilter_o_SetProperty_o_FreqHigh(System.IntPtr _Instance, double _Value);
+	}
+}
+}
+}

@@ -1,0 +1,8 @@
+internal class LPResFinder
+{
+	// Constructors
+
+	public LPResFinder()
+	{
+	}
+}

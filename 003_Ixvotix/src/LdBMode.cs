@@ -1,0 +1,15 @@
+//DocGen 
+
+using OpenWire;
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+	public enum LdBMode : int
+	{ 
+		Power,
+		Amplitude
+	}
+}
+}

@@ -1,0 +1,13 @@
+//DocGen 
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+	public struct MinMaxValue
+	{
+		  public double Min;
+		  public double Max;
+	}
+}
+}

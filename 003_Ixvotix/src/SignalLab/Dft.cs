@@ -1,0 +1,256 @@
+namespace Ixvotix.SignalLab
+{
+	[System.ComponentModel.ToolboxItem(true)]
+	[System.Drawing.ToolboxBitmap( typeof( LPResFinder ), "Ixvotix.SignalLab.Dft.bmp" )]
+	[System.ComponentModel.Description("Performs Discrete Fourier Transformation (DFT).")]
+		[System.ComponentModel.TypeConverterAttribute(typeof(Vcl.VCLCopmonentConverter))]
+		[System.ComponentModel.Designer( "Ixvotix.Design.SignalLab.LocalComponentDesigner, Ixvotix.SignalLab.Design" )]
+	public class Dft : Ixvotix.SignalLab.FourierBaseComponent
+	{
+		private class __T_VCL_TMP_STORAGE__
+		{
+			public Vcl.VclTmpStorage< Ixvotix.SignalLab.WindowType > WindowType;
+			public Vcl.VclTmpStorage< Ixvotix.SignalLab.FourierNormalization > Normalization;
+		}
+		private Dft.__T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__;
+		static Dft()
+		{
+			Vcl.TGlobalMap.RegisterVclName("TSLDft", "Ixvotix.SignalLab.Dft");
+		}
+
+		public static new void ____ForceInit____()
+		{
+		}
+
+		public override bool Get_Has_Storage()
+		{
+			return !( __VCL_TMP_Storage__ == null );
+		}
+
+		public override void VCL_PopulateStorage( bool InvalidateHandle )
+		{
+			if( __VCL_TMP_Storage__ == null )
+			{
+				Dft.__T_VCL_TMP_STORAGE__ VCL_TMP_TMP;
+				VCL_TMP_TMP = new Dft.__T_VCL_TMP_STORAGE__();
+				if( Get_Own_Handle() != System.IntPtr.Zero )
+				{
+					VCL_TMP_TMP.WindowType.Set( this.WindowType );
+					VCL_TMP_TMP.Normalization.Set( this.Normalization );
+				}
+				__VCL_TMP_Storage__ = VCL_TMP_TMP;
+			}
+			base.VCL_PopulateStorage( InvalidateHandle );
+		}
+
+		public override void VCL_PopulateFromStorage()
+		{
+			System.IntPtr tmpHandle;
+			tmpHandle = Get_Own_Handle();
+			if( ( tmpHandle != System.IntPtr.Zero ) && ( __VCL_TMP_Storage__ != null ) )
+			{
+				Dft.__T_VCL_TMP_STORAGE__ VCL_TMP_TMP;
+				VCL_TMP_TMP = __VCL_TMP_Storage__;
+				__VCL_TMP_Storage__ = null;
+				if( VCL_TMP_TMP.WindowType.IsAssigned() ) this.WindowType = VCL_TMP_TMP.WindowType.Get();
+				if( VCL_TMP_TMP.Normalization.IsAssigned() ) this.Normalization = VCL_TMP_TMP.Normalization.Get();
+			}
+			base.VCL_PopulateFromStorage();
+		}
+
+		[System.ComponentModel.DefaultValue( Ixvotix.SignalLab.WindowType.wtRect)]
+		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Hidden )]
+		[System.ComponentModel.Editor( "Ixvotix.Design.SignalLab.LocalPropertyEditor, Ixvotix.SignalLab.Design",typeof( System.Drawing.Design.UITypeEditor ))]
+		[System.ComponentModel.Browsable(true)]
+		[System.ComponentModel.Description("Windowing function to be applied on the signal prior performing DFT.")]
+		public virtual Ixvotix.SignalLab.WindowType WindowType
+		{
+			get
+			{
+				return __VCL_Getter_WindowType( Ixvotix.SignalLab.WindowType.wtRect );
+			}
+			set
+			{
+				if( ( Get_Own_Handle() == System.IntPtr.Zero ) && ( __VCL_TMP_Storage__ == null ) )
+				{
+					__VCL_TMP_Storage__ = new Dft.__T_VCL_TMP_STORAGE__();
+				}
+				if( __VCL_TMP_Storage__ != null )
+				{
+					__VCL_TMP_Storage__.WindowType.Set( value );
+				}
+				else
+				{
+					LocalImports.Dft.SLDft_o_TSLDft_o_SetProperty_o_WindowType(Get_Own_Handle(),value);
+				}
+			}
+		}
+
+		protected Ixvotix.SignalLab.WindowType __VCL_Getter_WindowType( Ixvotix.SignalLab.WindowType _default_value_ )
+		{
+			if( __VCL_TMP_Storage__ != null )
+			{
+				return __VCL_TMP_Storage__.WindowType.Get();
+			}
+			if( Get_Own_Handle() != System.IntPtr.Zero )
+			{
+				return LocalImports.Dft.SLDft_o_TSLDft_o_GetProperty_o_WindowType(Get_Own_Handle());
+			}
+			return _default_value_;
+		}
+		[System.ComponentModel.DefaultValue( Ixvotix.SignalLab.FourierNormalization.fnEnergy)]
+		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Hidden )]
+		[System.ComponentModel.Editor( "Ixvotix.Design.SignalLab.LocalPropertyEditor, Ixvotix.SignalLab.Design",typeof( System.Drawing.Design.UITypeEditor ))]
+		[System.ComponentModel.Browsable(true)]
+		[System.ComponentModel.Description("The normalization type for the DFT operation.")]
+		public virtual Ixvotix.SignalLab.FourierNormalization Normalization
+		{
+			get
+			{
+				return __VCL_Getter_Normalization( Ixvotix.SignalLab.FourierNormalization.fnEnergy );
+			}
+			set
+			{
+				if( ( Get_Own_Handle() == System.IntPtr.Zero ) && ( __VCL_TMP_Storage__ == null ) )
+				{
+					__VCL_TMP_Storage__ = new Dft.__T_VCL_TMP_STORAGE__();
+				}
+				if( __VCL_TMP_Storage__ != null )
+				{
+					__VCL_TMP_Storage__.Normalization.Set( value );
+				}
+				else
+				{
+					LocalImports.Dft.SLDft_o_TSLDft_o_SetProperty_o_Normalization(Get_Own_Handle(),value);
+				}
+			}
+		}
+
+		protected Ixvotix.SignalLab.FourierNormalization __VCL_Getter_Normalization( Ixvotix.SignalLab.FourierNormalization _default_value_ )
+		{
+			if( __VCL_TMP_Storage__ != null )
+			{
+				return __VCL_TMP_Storage__.Normalization.Get();
+			}
+			if( Get_Own_Handle() != System.IntPtr.Zero )
+			{
+				return LocalImports.Dft.SLDft_o_TSLDft_o_GetProperty_o_Normalization(Get_Own_Handle());
+			}
+			return _default_value_;
+		}
+
+		[System.ComponentModel.Browsable( false )]
+		[System.ComponentModel.DefaultValue( null )]
+		[System.ComponentModel.DesignerSerializationVisibility( System.ComponentModel.DesignerSerializationVisibility.Visible )]
+		public override Vcl.VclBinaryData InternalData
+		{
+			get
+			{
+				return base.InternalData;
+			}
+			set
+			{
+				__VCL_SetBinaryDataProperty( value );
+			}
+		}
+		public override int[] GetEnumsData()
+		{
+			int[] tmpInit;
+			tmpInit = base.GetEnumsData();
+			int Size = 2;
+			if( tmpInit != null ) Size = Size + tmpInit.Length;
+			int[] tmpRes = new int[Size];
+			bool nonDefault = true;
+			{
+				tmpRes[0] = (int)WindowType;
+				if( WindowType != Ixvotix.SignalLab.WindowType.wtRect ) nonDefault = false;
+			}
+			tmpRes[1] = (int)Normalization;
+			if( Normalization != Ixvotix.SignalLab.FourierNormalization.fnEnergy ) nonDefault = false;
+			if( tmpInit == null ) { if( nonDefault ) return null; else return tmpRes; }
+			for( int _i = 0; _i < tmpInit.Length; _i++ ) tmpRes[_i+2] = tmpInit[_i];
+			return tmpRes;
+		}
+		public override void SetEnumsData( int[] enums, int start_index )
+		{
+			if( start_index >= enums.Length ) return;
+			this.WindowType = (Ixvotix.SignalLab.WindowType)enums[start_index];
+			if( start_index + 1 >= enums.Length ) return;
+			this.Normalization = (Ixvotix.SignalLab.FourierNormalization)enums[start_index + 1];
+			base.SetEnumsData( enums, start_index + 2 );
+		}
+
+		public override void VCL_DestroyIntStorge()
+		{
+			__VCL_TMP_Storage__ = null;
+			base.VCL_DestroyIntStorge();
+		}
+
+		public override void MakeVCLInstance( bool FromAddRange )
+		{
+			if( m_InUpdate == 0 )
+			{
+				this._VCL_InitializeDefaults( false, false );
+				if( !FromAddRange ) this.VCL_DestroyIntStorge();
+			}
+		}
+		public Dft(  ) : base( null, null, true )
+		{
+			_VCL_InitializeDefaults( false, false );
+		}
+		public Dft( System.ComponentModel.IComponent root ) : base( null, root, false )
+		{
+			m_InUpdate++;
+			_VCL_InitializeDefaults( root != null, false );
+			m_InUpdate--;
+		}
+		public Dft( System.ComponentModel.IContainer container ) : base( container, null, false )
+		{
+			m_InUpdate++;
+			_VCL_InitializeDefaults( container != null, false );
+			m_InUpdate--;
+		}
+
+		public Dft( bool FormInitSection ) : base( null, null, false )
+		{
+			_VCL_InitializeDefaults( FormInitSection, false );
+		}
+		public Dft( System.ComponentModel.IComponent root, bool FormInitSection ) : base( null, root, false )
+		{
+			m_InLayerUpdate++;
+			_VCL_InitializeDefaults( root != null, false );
+			m_InLayerUpdate--;
+		}
+		protected Dft( System.ComponentModel.IContainer container, System.ComponentModel.IComponent root, bool from_default ) : base( container, root, from_default )
+		{
+		}
+		static System.IntPtr _LoadVCLLibrary_()
+		{
+			return Package.Get_Package();
+		}
+		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
+		{
+			_LoadVCLLibrary_();
+			if( !Opened )
+			{
+				OpenVcl( "TSLDft", FormInitSection, m_FromDesignMode || ( m_InUpdate == 0 ), false );
+			}
+			base._VCL_InitializeDefaults( FormInitSection, true );
+		}
+	}
+}
+
+namespace Ixvotix.SignalLab.LocalImports
+{
+	class Dft
+	{
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", SetLastError = true, EntryPoint = "SLDft_o_TSLDft_o_GetProperty_o_WindowType")]
+		public static extern Ixvotix.SignalLab.WindowType SLDft_o_TSLDft_o_GetProperty_o_WindowType(System.IntPtr _Instance);
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", SetLastError = true, EntryPoint = "SLDft_o_TSLDft_o_SetProperty_o_WindowType")]
+		public static extern void SLDft_o_TSLDft_o_SetProperty_o_WindowType(System.IntPtr _Instance, Ixvotix.SignalLab.WindowType _Value);
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", SetLastError = true, EntryPoint = "SLDft_o_TSLDft_o_GetProperty_o_Normalization")]
+		public static extern Ixvotix.SignalLab.FourierNormalization SLDft_o_TSLDft_o_GetProperty_o_Normalization(System.IntPtr _Instance);
+		[System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", SetLastError = true, EntryPoint = "SLDft_o_TSLDft_o_SetProperty_o_Normalization")]
+		public static extern void SLDft_o_TSLDft_o_SetProperty_o_Normalization(System.IntPtr _Instance, Ixvotix.SignalLab.FourierNormalization _Value);
+	}
+}

@@ -1,0 +1,6 @@
+using Vcl;
+using OpenWire;
+using OpenWire.Proxy;
+namespace Ixvotix.SignalLab.LocalImports
+{
+}
