@@ -4,6 +4,16 @@ using System.Drawing;
 namespace AlraVio
 {
     /// <summary>
+    /// How a bit field's value is shown and typed in the register view.
+    /// </summary>
+    public enum eBitFormat
+    {
+        eHex,
+        eBinary,
+        eDec
+    }
+
+    /// <summary>
     /// This is used with Register
     /// </summary>
     public class BitInfo

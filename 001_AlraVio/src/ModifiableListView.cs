@@ -160,6 +160,41 @@ namespace AlraVio
         }
     }
     /// <summary>
+    /// Drawing state of a TaldeDor row.
+    /// </summary>
+    [Flags]
+    public enum TaldeDorItemStates
+    {
+        Default = 0,
+        Selected = 1
+    }
+    /// <summary>
+    /// Event data for drawing one sub-item of a TaldeDor row.
+    /// </summary>
+    public class WelrevexDrawListViewSubItemEventArgs : EventArgs
+    {
+        public WelrevexDrawListViewSubItemEventArgs(Graphics graphics, Rectangle bounds, TaldeDorItem item,
+            TaldeDorItem.TaldeDorSubItem subItem, int columnIndex, int itemIndex, ColumnHeader header, ListViewItemStates itemState)
+        {
+            this.Graphics = graphics;
+            this.Bounds = bounds;
+            this.Item = item;
+            this.SubItem = subItem;
+            this.ColumnIndex = columnIndex;
+            this.ItemIndex = itemIndex;
+            this.Header = header;
+            this.ItemState = itemState;
+        }
+        public Graphics Graphics { get; }
+        public Rectangle Bounds { get; }
+        public TaldeDorItem Item { get; }
+        public TaldeDorItem.TaldeDorSubItem SubItem { get; }
+        public int ColumnIndex { get; }
+        public int ItemIndex { get; }
+        public ColumnHeader Header { get; }
+        public ListViewItemStates ItemState { get; }
+    }
+    /// <summary>
     /// Event data for drawing one TaldeDorItem. Every property has a public setter, so a handler
     /// can change the values or set DrawDefault, which starts false.
     /// </summary>

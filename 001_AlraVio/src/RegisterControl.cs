@@ -9,6 +9,9 @@ using throughput_t = System.UInt32;
 
 namespace AlraVio
 {
+    public delegate throughput_t ReadRegisterCB(int regIndex);
+    public delegate void WriteRegisterCB(int regIndex, throughput_t value);
+
     public class RegisterControl : UserControl
     {
         private Bitmap memBitmap;

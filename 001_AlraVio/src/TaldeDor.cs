@@ -63,7 +63,7 @@ namespace AlraVio
             bool pressed = false;
 
             public eLocation location;
-            public ScrollTranslation scrollTranslation = new ScrollTranslation();
+            public ScrollTranslation2 scrollTranslation = new ScrollTranslation2();
 
             public MyScrollBar(eLocation location) : base()
             {

@@ -461,7 +461,7 @@ namespace AlraVio
                 StringFormat format = new StringFormat();
                 format.FormatFlags = StringFormatFlags.NoClip;
 
-                Rectangle rect = TextLayoutHelper2.BuildTextRectangle(graphics, UnitsTextFont, this.UnitsText, new Point(this.ClientRectangle.Width / 2, (this.ClientRectangle.Height / 2)), TextLayoutHelper2.eTextRectPosition.eBottomCenter);
+                Rectangle rect = TextLayoutHelper.BuildTextRectangle(graphics, UnitsTextFont, this.UnitsText, new Point(this.ClientRectangle.Width / 2, (this.ClientRectangle.Height / 2)), TextLayoutHelper.eTextRectPosition.eBottomCenter);
                 graphics.DrawString(UnitsText, UnitsTextFont, brush, rect, format);
             }
         }
@@ -552,7 +552,7 @@ namespace AlraVio
                         {
                             tickText = Maximum.ToString();
                         }
-                        Rectangle textRect = TextLayoutHelper2.BuildTextRectangle(graphics, this.Font, tickText, new Point(0, -height + 15), TextLayoutHelper2.eTextRectPosition.eBottomCenter);
+                        Rectangle textRect = TextLayoutHelper.BuildTextRectangle(graphics, this.Font, tickText, new Point(0, -height + 15), TextLayoutHelper.eTextRectPosition.eBottomCenter);
                         graphics.DrawString(tickText, this.Font, textBrush, textRect, format);
 
                         using (Pen p = new Pen(Color.FromArgb(0x46, 0x46, 0x46)))
