@@ -29,7 +29,7 @@ namespace Ixvotix.SignalLab
 				OpenWire.Proxy.SourcePin AOldValue = RealOutputPin;
 				Vcl.VclProperty.DisposeElement( ref __m_VCL_RealOutputPin );
 				__m_VCL_RealOutputPin = new OpenWire.Proxy.SourcePin( this, "RealOutputPin", value );
-				Ixvotix.OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_RealOutputPin );
+				OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_RealOutputPin );
 				AOldValue.Dispose();
 			}
 		}
@@ -49,7 +49,7 @@ namespace Ixvotix.SignalLab
 				OpenWire.Proxy.SourcePin AOldValue = ImagOutputPin;
 				Vcl.VclProperty.DisposeElement( ref __m_VCL_ImagOutputPin );
 				__m_VCL_ImagOutputPin = new OpenWire.Proxy.SourcePin( this, "ImagOutputPin", value );
-				Ixvotix.OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ImagOutputPin );
+				OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ImagOutputPin );
 				AOldValue.Dispose();
 			}
 		}
@@ -62,14 +62,14 @@ namespace Ixvotix.SignalLab
 		public new static void ____ForceInit____(){}
 		public override void _VCL_RegisterPins()
 		{
-			Ixvotix.OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_RealOutputPin );
-			Ixvotix.OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ImagOutputPin );
+			OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_RealOutputPin );
+			OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ImagOutputPin );
 			base._VCL_RegisterPins();
 		}
 		public override void _VCL_UnRegisterPins()
 		{
-			Ixvotix.OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_RealOutputPin );
-			Ixvotix.OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_ImagOutputPin );
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_RealOutputPin );
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_ImagOutputPin );
 			base._VCL_UnRegisterPins();
 		}
 
@@ -123,19 +123,19 @@ namespace Ixvotix.SignalLab
 
 			Vcl.VclProperty.DisposeElement( ref __m_VCL_RealOutputPin );
 			__m_VCL_RealOutputPin = new OpenWire.Proxy.SourcePin( this, "RealOutputPin" );
-			Ixvotix.OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_RealOutputPin );
+			OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_RealOutputPin );
 			Vcl.VclProperty.DisposeElement( ref __m_VCL_ImagOutputPin );
 			__m_VCL_ImagOutputPin = new OpenWire.Proxy.SourcePin( this, "ImagOutputPin" );
-			Ixvotix.OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ImagOutputPin );
+			OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ImagOutputPin );
 
 			base._VCL_InitializeDefaults( FormInitSection, true );
 		}
 		~ComplexToReal() { Dispose( false ); }
 		protected override void __INT_Disposed( bool disposing )
 		{
-			Ixvotix.OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_RealOutputPin );
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_RealOutputPin );
 			__m_VCL_RealOutputPin.Dispose();
-			Ixvotix.OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_ImagOutputPin );
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_ImagOutputPin );
 			__m_VCL_ImagOutputPin.Dispose();
 			Vcl.VclProperty.DisposeElement( ref __m_VCL_RealOutputPin );
 			Vcl.VclProperty.DisposeElement( ref __m_VCL_ImagOutputPin );

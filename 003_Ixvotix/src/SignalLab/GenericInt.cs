@@ -1,6 +1,5 @@
 using System;
 using Vcl;
-using Vcl.Imports;
 using Ixvotix.Imports;
 
 namespace Ixvotix.SignalLab

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using Vcl;
 using OpenWire;
 using OpenWire.Proxy;
-using OpenWire.Design;
 
 namespace Ixvotix.SignalLab
 {

@@ -7,7 +7,7 @@ namespace Ixvotix.SignalLab
     [System.ComponentModel.Designer("Ixvotix.Design.SignalLab.LocalComponentDesigner, Ixvotix.SignalLab.Design")]
     [System.ComponentModel.Description ( "Performs Complex Inverse Fast Fourier Transformation (Inverse FFT)." )]
     [System.ComponentModel.TypeConverter( typeof( Vcl.VCLCopmonentConverter ) )]
-    public class InverseComplexFourier : BasicInverseFourier
+    public class InverseComplexFourier : BasicInverseFourierComponent
     {
         OpenWire.Proxy.SourcePin __m_VCL_OutputPin = null;
 

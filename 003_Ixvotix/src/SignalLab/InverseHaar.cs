@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Vcl;
-using Vcl.TypeConverter;
 using System.ComponentModel;
 using System.Drawing;
 using OpenWire.Proxy;

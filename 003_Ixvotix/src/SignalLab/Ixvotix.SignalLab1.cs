@@ -1,19 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Vcl.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using Vcl;
-using Vcl.Classes;
-using Vcl.Databinding;
-using Vcl.StdCtrls;
-using Vcl.Comctrls;
-using Vcl.Forms;
-using Vcl.Graphics;
 using Ixvotix;
-using Ixvotix.Types;
-using Ixvotix.PlatformInvoke;
 using Ixvotix.BasicLab;
 using Ixvotix.SignalLab;
 

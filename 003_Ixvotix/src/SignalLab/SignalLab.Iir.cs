@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using OpenWire;
 using Vcl;
-using Vcl.Drawing;
 
 namespace Ixvotix.SignalLab
 {

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.ComponentModel;
 using OpenWire;
-using Ixvotix.SignalLab.Basic;
 using Vcl;
-using Vcl.Drawing;
 
 namespace Ixvotix.SignalLab
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using OpenWire;
 using Vcl;
-using Vcl.Types;
 using Ixvotix.SignalLab.LocalImports;
 
 namespace Ixvotix.SignalLab
@@ -291,11 +290,11 @@ namespace Ixvotix.SignalLab.LocalImports
 		internal class __t_VCL_OnTriggered : _TSLTriggerEvent_EventHandler_
 		{
 			[global::System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", EntryPoint="SLSnippetTrigger_o_TSLSnippetTrigger_o_SetProperty_o_OnTriggered", SetLastError=true)]
-			static extern global::System.IntPtr SLSnippetTrigger_o_TSLSnippetTrigger_o_SetProperty_o_OnTriggered(global::System.IntPtr _Instance, global::Ixvotix.SignalLab.LocalImports._TSLTriggerEvent_EventHandler_.CallbackDelegateType CallbackFunc, global::System.IntPtr CallbackInstance);
+			static extern global::System.IntPtr SLSnippetTrigger_o_TSLSnippetTrigger_o_SetProperty_o_OnTriggered(global::System.IntPtr _Instance, global::Ixvotix.SignalLab._TSLTriggerEvent_EventHandler_.CallbackDelegateType CallbackFunc, global::System.IntPtr CallbackInstance);
 			[global::System.Runtime.InteropServices.DllImport("VSSignalLabPkgD16.bpl", EntryPoint="SLSnippetTrigger_o_TSLSnippetTrigger_o_ClearProperty_o_OnTriggered", SetLastError=true)]
 			static extern void SLSnippetTrigger_o_TSLSnippetTrigger_o_ClearProperty_o_OnTriggered(global::System.IntPtr _Instance);
 			public __t_VCL_OnTriggered( object aOwner ) : base(aOwner){}
-			protected override void RegisterDelegate( global::System.IntPtr aVCLHandle, global::Ixvotix.SignalLab.LocalImports._TSLTriggerEvent_EventHandler_.CallbackDelegateType aDelegate, global::System.IntPtr aInstance )
+			protected override void RegisterDelegate( global::System.IntPtr aVCLHandle, global::Ixvotix.SignalLab._TSLTriggerEvent_EventHandler_.CallbackDelegateType aDelegate, global::System.IntPtr aInstance )
 			{
 				SLSnippetTrigger_o_TSLSnippetTrigger_o_SetProperty_o_OnTriggered( aVCLHandle, aDelegate, aInstance );
 			}

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using OpenWire;
 using Vcl;
-using Vcl.Types;
 using Ixvotix.SignalLab.LocalImports;
 
 namespace Ixvotix.SignalLab

@@ -127,7 +127,7 @@ namespace Ixvotix.SignalLab
 		public GenericIntGen( System.ComponentModel.IComponent root, bool FormInitSection ) : base((System.ComponentModel.IContainer)null, (System.ComponentModel.IComponent)root, false )
 		{
 			m_InLayerUpdate++;
-			_VCL_InitializeDefaults(( root != null ) ? true : false , FormInitSection );
+			_VCL_InitializeDefaults(( root != null ) ? true : false , false );
 			m_InLayerUpdate--;
 		}
 		

@@ -43,7 +43,7 @@ namespace Ixvotix.SignalLab.LocalImports
 	  internal class __t_VCL_OnProgress : _TSLSignalProgressEvent_EventHandler_
 	  {
 			 [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_SetProperty_o_OnProgress")]
-			private static extern global::System.IntPtr SLPlayer_o_TSLPlayer_o_SetProperty_o_OnProgress(global::System.IntPtr _Instance, global::Ixvotix.SignalLab.LocalImports._TSLSignalProgressEvent_EventHandler_.CallbackDelegateType CallbackFunc, global::System.IntPtr CallbackInstance);
+			private static extern global::System.IntPtr SLPlayer_o_TSLPlayer_o_SetProperty_o_OnProgress(global::System.IntPtr _Instance, global::Ixvotix.SignalLab._TSLSignalProgressEvent_EventHandler_.CallbackDelegateType CallbackFunc, global::System.IntPtr CallbackInstance);
 
 			 [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_ClearProperty_o_OnProgress")]
 			private static extern void SLPlayer_o_TSLPlayer_o_ClearProperty_o_OnProgress(global::System.IntPtr _Instance);
@@ -51,7 +51,7 @@ namespace Ixvotix.SignalLab.LocalImports
 		  {
 		  }
 
-		  protected override void RegisterDelegate(global::System.IntPtr aVCLHandle, global::Ixvotix.SignalLab.LocalImports._TSLSignalProgressEvent_EventHandler_.CallbackDelegateType aDelegate, global::System.IntPtr aInstance)
+		  protected override void RegisterDelegate(global::System.IntPtr aVCLHandle, global::Ixvotix.SignalLab._TSLSignalProgressEvent_EventHandler_.CallbackDelegateType aDelegate, global::System.IntPtr aInstance)
 		  {
 			SLPlayer_o_TSLPlayer_o_SetProperty_o_OnProgress(aVCLHandle, aDelegate, aInstance);
 		  }
@@ -64,7 +64,7 @@ namespace Ixvotix.SignalLab.LocalImports
 	  internal class __t_VCL_OnError : _TSLErrorEvent_EventHandler_
 	  {
 		 [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_SetProperty_o_OnError")]
-		private static extern global::System.IntPtr SLPlayer_o_TSLPlayer_o_SetProperty_o_OnError(global::System.IntPtr _Instance, global::Ixvotix.SignalLab.LocalImports._TSLErrorEvent_EventHandler_.CallbackDelegateType CallbackFunc, global::System.IntPtr CallbackInstance);
+		private static extern global::System.IntPtr SLPlayer_o_TSLPlayer_o_SetProperty_o_OnError(global::System.IntPtr _Instance, global::Ixvotix.SignalLab._TSLErrorEvent_EventHandler_.CallbackDelegateType CallbackFunc, global::System.IntPtr CallbackInstance);
 
 		 [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_ClearProperty_o_OnError")]
 		private static extern void SLPlayer_o_TSLPlayer_o_ClearProperty_o_OnError(global::System.IntPtr _Instance);
@@ -72,7 +72,7 @@ namespace Ixvotix.SignalLab.LocalImports
 		  {
 		  }
 
-		  protected override void RegisterDelegate(global::System.IntPtr aVCLHandle, global::Ixvotix.SignalLab.LocalImports._TSLErrorEvent_EventHandler_.CallbackDelegateType aDelegate, global::System.IntPtr aInstance)
+		  protected override void RegisterDelegate(global::System.IntPtr aVCLHandle, global::Ixvotix.SignalLab._TSLErrorEvent_EventHandler_.CallbackDelegateType aDelegate, global::System.IntPtr aInstance)
 		  {
 			SLPlayer_o_TSLPlayer_o_SetProperty_o_OnError(aVCLHandle, aDelegate, aInstance);
 		  }

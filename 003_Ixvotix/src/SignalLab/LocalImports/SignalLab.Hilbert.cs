@@ -1,8 +1,6 @@
 using System;
 using OpenWire;
 using Vcl;
-using Vcl.Drawing;
-using Ixvotix.SignalLab.Basic;
 
 namespace Ixvotix.SignalLab.LocalImports
 {

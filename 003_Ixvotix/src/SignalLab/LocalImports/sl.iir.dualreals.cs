@@ -3,7 +3,6 @@ using System.Drawing.Design;
 using System.Runtime.InteropServices;
 using OpenWire;
 using Vcl;
-using Vcl.Drawing;
 
 namespace Ixvotix.SignalLab.LocalImports
 {

@@ -2,9 +2,7 @@ using System;
 using System.Drawing.Design;
 using System.Runtime.InteropServices;
 using OpenWire;
-using Ixvotix.SignalLab.Basic;
 using Vcl;
-using Vcl.Drawing;
 
 namespace Ixvotix.SignalLab.LocalImports
 {

@@ -1,0 +1,13 @@
+//DocGen 
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+	public enum CombFeed : int
+	{ 
+		Forward,
+		Back
+	}
+}
+}

@@ -1,0 +1,12 @@
+//DocGen 
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+	public enum ExtendedWindowType : int
+	{ 
+		None
+	}
+}
+}

@@ -1,0 +1,15 @@
+//DocGen 
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+	public enum FourierNormalization : int
+	{ 
+		Scale,
+		Energy,
+		fnScale = Scale,
+		fnEnergy = Energy
+	}
+}
+}

@@ -1,0 +1,13 @@
+//DocGen 
+
+namespace Ixvotix
+{
+namespace SignalLab
+{
+	public enum SynchronizeType : int
+	{ 
+		NotSynchronized,
+		TimeInterval
+	}
+}
+}
