@@ -16,7 +16,7 @@
  *     copy (0 when unset) that SLHost_FreeString frees; the FileName getters return the same
  *   SLHost_GetCount(obj, list), SLHost_GetItem(obj, list, row, col), SLHost_SetItem(obj, list,
  *     row, col, v) (grows the list), SLHost_ClearList(obj, list). A collection (TSLBiQuads rows
- *     b0 b1 b2 a0 a1 a2, TSLDualReals rows a b, TSLBinMask rows v) keeps its rows in "Items"; an
+ *     b0 b1 b2 a0 a1 a2, TSLDualReals rows a b, TSLBinMask and TSLReals rows v) keeps its rows in "Items"; an
  *     indexed property (Taps, Harmonic, HarmonicBin, Masked) in a list of its own name, column 0
  *   int SLHost_GetEvent(obj, "OnValueChange", &callback, &instance): 1 when registered
  *   SLHost_SetMethodHook(hook): TakeSnapshot and SendData call hook(obj, "TakeSnapshot" or
@@ -258,6 +258,7 @@ static void callHook(intptr_t o, const char *method, intptr_t arg)
 #define SET_COUNT(uc) EXPORT void NAME(uc, SetProperty, Count)(intptr_t o, int32_t n) \
     { if (n < 0) n = 0; enter(); resize(list(o, "Items", 1), n); leave(); }
 #define ADD1_I(uc, m) EXPORT void NAME(uc, Method, m)(intptr_t o, int32_t v) { double r[] = { v }; addRow(o, 1, r); }
+#define ADD1_F(uc, m) EXPORT void NAME(uc, Method, m)(intptr_t o, double v) { double r[] = { v }; addRow(o, 1, r); }
 #define ADD2_F(uc, m) EXPORT void NAME(uc, Method, m)(intptr_t o, double a, double b) { double r[] = { a, b }; addRow(o, 2, r); }
 #define ADD6_F(uc, m) EXPORT void NAME(uc, Method, m)(intptr_t o, double b0, double b1, double b2, double a0, double a1, double a2) \
     { double r[] = { b0, b1, b2, a0, a1, a2 }; addRow(o, 6, r); }
