@@ -669,11 +669,10 @@ namespace MAXREFDES75_calibration_GUI {
         }
 
         /// <summary>
-        /// Sends the weight giving 10 V output. On bad text the box shows "1000" but the value sent
-        /// is this method's default of 0.0.
+        /// Sends the weight giving 10 V output; bad text writes 1000 and shows "1000".
         /// </summary>
         private void Write_DAC_high_weight_to_board() {
-            float DAC_high_weight = 0.0f;
+            float DAC_high_weight = 1000.0f;
             try {
                 DAC_high_weight = (float)Convert.ToDouble(DAC_10V_at_Xgram_textbox.Text);
             } catch {
