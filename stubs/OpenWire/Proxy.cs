@@ -104,6 +104,11 @@ namespace OpenWire.Proxy
 
 	public class StatePin : Pin
 	{
+		// A pin set up by a designer (the calibration program's plot zoom) before it has an owner.
+		public StatePin() : base( null, null, null )
+		{
+		}
+
 		public StatePin( Vcl.IPinContainer owner, string name ) : base( owner, name, null )
 		{
 		}
