@@ -69,6 +69,18 @@ namespace Ixvotix.Imports
 			m_Values = new double[ ASize ];
 		}
 
+		public SLGenericBuffer( double[] AValues, double ASampleRate )
+		{
+			m_Values = AValues;
+			SetSampleRate( ASampleRate );
+		}
+
+		// The samples themselves, for the engine.
+		public double[] Values
+		{
+			get { return m_Values; }
+		}
+
 		public IntPtr GetInstance()
 		{
 			return Marshal.GetComInterfaceForObject( this, typeof( ISLGenericBuffer ) );
@@ -104,6 +116,24 @@ namespace Ixvotix.Imports
 		{
 			m_Real = new double[ ASize ];
 			m_Imag = new double[ ASize ];
+		}
+
+		public SLComplexBuffer( double[] AReal, double[] AImag, double ASampleRate )
+		{
+			m_Real = AReal;
+			m_Imag = AImag;
+			SetSampleRate( ASampleRate );
+		}
+
+		// The samples themselves, for the engine.
+		public double[] Real
+		{
+			get { return m_Real; }
+		}
+
+		public double[] Imag
+		{
+			get { return m_Imag; }
 		}
 
 		public IntPtr GetInstance()
@@ -146,6 +176,18 @@ namespace Ixvotix.Imports
 		public SLIntegerBuffer( int ASize )
 		{
 			m_Values = new int[ ASize ];
+		}
+
+		public SLIntegerBuffer( int[] AValues, double ASampleRate )
+		{
+			m_Values = AValues;
+			SetSampleRate( ASampleRate );
+		}
+
+		// The samples themselves, for the engine.
+		public int[] Values
+		{
+			get { return m_Values; }
 		}
 
 		public IntPtr GetInstance()

@@ -89,6 +89,17 @@ namespace OpenWire.Proxy
 		public SourcePin( Vcl.IPinContainer owner, string name, SourcePin other ) : base( owner, name, other )
 		{
 		}
+
+		// From now on, each buffer sent on this pin reaches the sink's component.
+		public void Connect( SinkPin sink )
+		{
+			Vcl.Engine.Engine.Connect( this, sink );
+		}
+
+		public void Disconnect( SinkPin sink )
+		{
+			Vcl.Engine.Engine.Disconnect( this, sink );
+		}
 	}
 
 	public class SinkPin : Pin
@@ -127,6 +138,20 @@ namespace OpenWire.Proxy
 
 		public PinListOwner( Vcl.IVclContainer owner, string name, PinListOwner other ) : base( owner, name, other )
 		{
+		}
+
+		readonly System.Collections.Generic.List<SinkPin> m_Pins = new System.Collections.Generic.List<SinkPin>();
+
+		// The index-th input pin of the list (InputPins[0], InputPins[1], ...).
+		public SinkPin this[ int index ]
+		{
+			get
+			{
+				while( m_Pins.Count <= index )
+					m_Pins.Add( new SinkPin( Owner, Name + "[" + m_Pins.Count + "]" ) );
+
+				return m_Pins[ index ];
+			}
 		}
 	}
 

@@ -53,7 +53,10 @@ namespace Vcl
 		{
 			m_VclName = VclName;
 			if( Create && m_Handle == IntPtr.Zero )
+			{
 				m_Handle = SLHost.Create( VclName, GetType() );
+				Engine.Engine.Created( this );
+			}
 		}
 
 		protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
@@ -160,6 +163,7 @@ namespace Vcl
 				child.Dispose();
 
 			m_Children.Clear();
+			Engine.Engine.Destroyed( this );
 			if( m_Handle != IntPtr.Zero )
 				SLHost.SLHost_Free( m_Handle );
 
