@@ -991,6 +991,10 @@ namespace AlraVio
             int offsetY = 0;
             for (Overlay parent = ParentOffset; parent != null; parent = parent.ParentOffset)
             {
+                if ((ParentOffsetType & eParentOffsetType.eOffsetX) != 0)
+                    offsetX += parent.Location.X;
+                if ((ParentOffsetType & eParentOffsetType.eOffsetY) != 0)
+                    offsetY += parent.Location.Y;
             }
             Point p = new Point(offsetX, offsetY);
             return p;

@@ -114,6 +114,11 @@ namespace AlraVio
         {
             Invalidate();
         }
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            myScrollBar.Resize(ClientRectangle);
+            base.OnClientSizeChanged(e);
+        }
         public class ObjectCollection :IList
         {   
             public class ItemData
@@ -286,7 +291,7 @@ namespace AlraVio
             this.Invalidate();
         }
 
-        internal void OnMouseUp(MouseEventArgs mevent)
+        protected override void OnMouseUp(MouseEventArgs mevent)
         {
             myScrollBar.OnMouseUp(mevent);
             pressed = false;
@@ -303,10 +308,10 @@ namespace AlraVio
                     var itemData = Items.GetItemData(it);
                     if (itemData == null)
                         continue;                    
-                    if (itemData.rect.Contains(mevent.Location))
+                    if (itemData.rect.Contains(mevent.X, mevent.Y - myScrollBar.scrollTranslation.WindowTranslation))
                     {
-                        itemData.selected = !itemData.selected;
-                        if (itemData.selected = true)
+                        itemData.selected = true;
+                        if (itemData.selected)
 						{
                             selectedIndex = index;
                             Text = it.ToString();
@@ -343,7 +348,7 @@ namespace AlraVio
                 var itemDate = Items.GetItemData(it);
                 if (itemDate == null)
                     continue;
-                if (itemDate.rect.Contains(e.Location))
+                if (itemDate.rect.Contains(e.X, e.Y - myScrollBar.scrollTranslation.WindowTranslation))
                 {
                     if (!itemDate.selected)
                     {
@@ -421,6 +426,7 @@ namespace AlraVio
 			float top = this.Top + (this.Height + shftY * 2.0f) / 2.0f;
 
 			var last = Items[Items.Count - 1];
+            graphics.TranslateTransform(0, myScrollBar.scrollTranslation.WindowTranslation);
             foreach (var itemObj in items)
             { 
                 var s = itemObj.ToString();
@@ -488,8 +494,10 @@ namespace AlraVio
             }
 
 
+            graphics.ResetTransform();
             var barRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width, (int)itemsHeight);
             this.myScrollBar.SizeScrollBarHandleNode (this.ClientRectangle, barRect);
+            this.myScrollBar.Draw(graphics, ClientRectangle);
         }
 
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs pevent)

@@ -186,6 +186,7 @@ namespace AlraVio
                         else
                         {
                             graphics.DrawLine(pen, overlay.LineFromPoint, overlay.LineToPoint);
+                            if (overlay.Shadow)
                             using (Pen shadowPen = new Pen(Color.FromArgb(200, 200, 200)))
                             {
                                 graphics.TranslateTransform(-1, -1);
@@ -305,9 +306,9 @@ namespace AlraVio
         /// <param name="graphRect"></param>
         void FindEdgeCulledOut(XYPair xYPair, Rectangle graphRect)
         {
-            if (xYPair.x < graphRect.Left)
+            if (xYPair.RenderedPointX < graphRect.Left)
                 xYPair.RenderedNotVisibleEdge = XYPair.eRenderedNotVisibleEdge.eLeftEdge;
-            if (xYPair.x > graphRect.Right)
+            if (xYPair.RenderedPointX > graphRect.Right)
                 xYPair.RenderedNotVisibleEdge = XYPair.eRenderedNotVisibleEdge.eRightEdge;
         }
 
@@ -562,7 +563,7 @@ namespace AlraVio
                 if (axisInfo.narrowVScrollBar.Visible)
                 {
                     vScrollBarRect = new RectangleF(graphLeft - axisInfo.MajorTickLength - axisInfo.narrowVScrollBar.ScrollBarWidth + 1, graphTop, axisInfo.MajorTickLength, (float)graphHeight);
-                    axisInfo.narrowVScrollBar.ScrollBarSizeRatio = 0.3f;
+                    axisInfo.narrowVScrollBar.ScrollBarSizeRatio = yScrollRatio;
                     Rectangle newRect = new Rectangle((int)vScrollBarRect.X + axisInfo.narrowVScrollBar.ScrollBarWidth, (int)vScrollBarRect.Y, axisInfo.narrowVScrollBar.ScrollBarWidth, (int)vScrollBarRect.Height);
                     axisInfo.narrowVScrollBar.ClientRectangleF = newRect;
                     axisInfo.narrowVScrollBar.Draw(graphics);

@@ -606,7 +606,7 @@ namespace AlraVio
                     currentRegister.Value = 0xffffffff;
                 ValueToBits(currentRegister);
 
-                Invalidate(Rectangle.Round(currentRegister.ValueRectangle));
+                Invalidate(Scrolled(Rectangle.Round(currentRegister.ValueRectangle)));
                 
                 bitInfoEditing = null;
 
@@ -722,22 +722,28 @@ namespace AlraVio
 
         BitInfo bitInfoRightClick = null;
 
+        private Rectangle Scrolled(Rectangle r)
+        {
+            r.Offset(0, scrollYOffset);
+            return r;
+        }
+
         private void hexMenuItem_Click(object sender, EventArgs e)
         {
             bitInfoRightClick.bitFormat = eBitFormat.eHex;
-            this.Invalidate(bitInfoRightClick.ValueRectangle);
+            this.Invalidate(Scrolled(bitInfoRightClick.ValueRectangle));
         }
 
         private void BinaryMenuItem_Click(object sender, EventArgs e)
         {
             bitInfoRightClick.bitFormat = eBitFormat.eBinary;
-            this.Invalidate(bitInfoRightClick.ValueRectangle);
+            this.Invalidate(Scrolled(bitInfoRightClick.ValueRectangle));
         }
 
         private void decimalMenuItem_Click(object sender, EventArgs e)
         {
             bitInfoRightClick.bitFormat = eBitFormat.eDec;
-            this.Invalidate(bitInfoRightClick.ValueRectangle);
+            this.Invalidate(Scrolled(bitInfoRightClick.ValueRectangle));
         }
 		private WelrevexRegisterView parentView;
 		public WelrevexRegisterView WelrevexRegisterViewParent

@@ -376,7 +376,7 @@ namespace AlraVio
 
                 xOffset = 0;
                 int subItemIndex = 1;
-                for (int j = 1; j < Items[i].SubItems.Count; j++)
+                for (int j = 0; j < Items[i].SubItems.Count; j++)
                 {
                     Rectangle subItemRect = rectList[indexr++];
                     Rectangle subItemBounds = new Rectangle(subItemRect.X, top + itemTop, subItemRect.Width, subItemRect.Height);
@@ -384,7 +384,7 @@ namespace AlraVio
                     WelrevexDrawListViewSubItemEventArgs e2 = new WelrevexDrawListViewSubItemEventArgs(
                         graphics,
                         subItemBounds,
-                        Items[i], Items[i].SubItems[subItemIndex],
+                        Items[i], Items[i].SubItems[j],
                         subItemIndex, i, Columns[0],
                         ListViewItemStates.Default);
 
@@ -537,7 +537,7 @@ namespace AlraVio
                     if (ItemCheckBox_Clicked != null)
                     {
                         CheckBoxClickedArg checkArg = new CheckBoxClickedArg();
-                        checkArg.checkIndexNumber = rect.listViewItem.Index;
+                        checkArg.checkIndexNumber = Items.IndexOf(rect.listViewItem);
                         checkArg.checkedState = rect.listViewItem.Checked;
 
                         ItemCheckBox_Clicked(this, checkArg);

@@ -421,15 +421,14 @@ namespace AlraVio
 
         protected override void OnKeyUp(KeyEventArgs kevent)
         {
-            // Any key release while pressed is set clears the flag and raises Click through
-            // OnClick. This happens whether Space or a mouse press set the flag.
+            // Any key release while pressed is set clears the flag. Releasing Space raises Click
+            // once, through the base button's OnKeyUp.
             if (this.pressed == true)
             {
                 this.pressed = false;
-                this.OnClick(EventArgs.Empty);
                 this.Invalidate();
             }
-            base.OnKeyDown(kevent);
+            base.OnKeyUp(kevent);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace AlraVio
                 }
                 set
                 {
-                    ValueAsString = value;
+                    valueAsString = value;
                     valueNeedsToBeUpdatedFromString = true;
                 }
             }
@@ -314,7 +314,7 @@ namespace AlraVio
             {
                 if (valueNeedsToBeUpdatedFromString)
                 {
-                    intVal = ToValueInt();
+                    ToValue(valueAsString);
                     valueNeedsToBeUpdatedFromString = false;
                 }
                 return intVal;
@@ -323,7 +323,7 @@ namespace AlraVio
             {
                 if (valueNeedsToBeUpdatedFromString)
                 {
-                    floatVal = ToValueFloat();
+                    ToValue(valueAsString);
                     valueNeedsToBeUpdatedFromString = false;
                 }
                 return floatVal;

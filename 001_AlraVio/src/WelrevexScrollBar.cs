@@ -133,7 +133,7 @@ namespace AlraVio
 		public int Value
 		{
 			get { return val; }
-			set { val = value; }
+			set { val = value; CalculateOffset(); Invalidate(); }
 		}
 		#endregion 
 
@@ -267,7 +267,7 @@ namespace AlraVio
 			}
 		}
 
-		private void CalculateOffset()
+		protected void CalculateOffset()
 		{
 			float tick = ((float)Value-(float)Minimum)/((float)Maximum-(float)Minimum);
 			float range = (float)knobOffsetMax - (float)knobOffsetMin;
@@ -275,8 +275,6 @@ namespace AlraVio
 			float rangeMultiple= range * tick;
 			rangeMultiple += knobOffsetMin;
 			knobOffset = (int)rangeMultiple;
-
-			Invalidate();
 		}
 
 		private void AdjustValue(int inc)
@@ -374,6 +372,9 @@ namespace AlraVio
 			int sliderWidth = (ClientRectangle.Width/15);
 			if(sliderWidth < 10) sliderWidth = 10;
 			Rectangle sliderRect = new Rectangle(0, 0, sliderWidth, barRect.Height);
+			knobOffsetMin = barRect.Left;
+			knobOffsetMax = barRect.Right-sliderRect.Width-sliderRect.Height-4;
+			CalculateOffset();
 			sliderRect.Offset(knobOffset, 0);
 			knobHotRect = sliderRect;
 
@@ -439,9 +440,6 @@ namespace AlraVio
 				knobHotRect = new Rectangle(knobHotRect.X,knobHotRect.Y,
 					knobHotRect.Width+knobHotRect.Height,knobHotRect.Height);
 			}
-
-			knobOffsetMin = barRect.Left;
-			knobOffsetMax = barRect.Right-knobHotRect.Width-4;
 		}
 		#endregion
 

@@ -96,6 +96,13 @@ namespace AlraVio
 			}
 
 			Rectangle rKnobHot = new Rectangle (0,0,ClientRectangle.Width, knobHeight);
+			// adjust this value. 
+			// if this value is changed (i.e from 10) then the knob top calculations need to be computed to the new bottom
+			// from top (calc = knobOffset + 10)
+			knobOffsetMin = rPath.Top;
+			// With a height of 300 and a hit height of 30, the thumb can travel from 0 to 260.
+			knobOffsetMax = (rPath.Bottom - (knobHeight + ClientRectangle.Width - 5) - 10);
+			CalculateOffset();
 			// The thumb rectangle is the full width and knobHeight tall, moved down by knobOffset
 			// pixels.
 			rKnobHot.Offset(0, knobOffset);
@@ -135,13 +142,6 @@ namespace AlraVio
 				g.FillPath(brKnob, path2);
 			using (Pen brDisabled = new Pen(bdr, 1.0f))
 				g.DrawPath(brDisabled, path2);
-
-			// adjust this value. 
-			// if this value is changed (i.e from 10) then the knob top calculations need to be computed to the new bottom
-			// from top (calc = knobOffset + 10)
-			knobOffsetMin = rPath.Top;
-			// With a height of 300 and a hit height of 30, the thumb can travel from 0 to 260.
-			knobOffsetMax = (rPath.Bottom - knobHotRect.Height - 10);
 
         }
 

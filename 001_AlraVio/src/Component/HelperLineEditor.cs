@@ -261,7 +261,6 @@ namespace Component
         {
             this.parent = parent;
             Value = value;
-            text = "";
             this.textRectangle = textRectangle;
             this.externalTimer = externalTimer;
             cursorBlink_OnState = sBlinkState.eOn;

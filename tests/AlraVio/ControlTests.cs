@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using AlraVio;
+using Xunit;
+
+namespace Tests.AlraVioLib
+{
+    public class ControlTests
+    {
+        [Fact]
+        public void ButtonSpaceRaisesKeyDownClickAndKeyUpOnce()
+        {
+            var button = new WelrevexButton();
+            var seen = new List<string>();
+            button.KeyDown += (s, e) => seen.Add("down");
+            button.KeyUp += (s, e) => seen.Add("up");
+            button.Click += (s, e) => seen.Add("click");
+
+            Ui.Call(button, "OnKeyDown", new KeyEventArgs(Keys.Space));
+            Ui.Call(button, "OnKeyUp", new KeyEventArgs(Keys.Space));
+            Assert.Equal(new[] { "down", "click", "up" }, seen);
+        }
+
+        class ScrollBarProbe : WelrevexHScrollBar
+        {
+            public Rectangle Thumb { get { return knobHotRect; } }
+        }
+
+        class VScrollBarProbe : WelrevexVScrollBar
+        {
+            public Rectangle Thumb { get { return knobHotRect; } }
+        }
+
+        [Fact]
+        public void ScrollBarValuePlacesTheThumbAndDraggingScrolls()
+        {
+            var bar = new ScrollBarProbe { Size = new Size(300, 20) };
+            Ui.Render(bar);
+            int at40 = bar.Thumb.X;                              // the constructor's Value = 40
+            Assert.InRange(at40, 90, 110);
+
+            Assert.NotEqual(System.IntPtr.Zero, bar.Handle);     // with a handle, Invalidate reports
+            int repaints = 0;
+            bar.Invalidated += (s, e) => repaints++;
+            bar.Value = 80;
+            Assert.Equal(1, repaints);
+            Ui.Render(bar);
+            Assert.InRange(bar.Thumb.X, 2 * at40 - 2, 2 * at40 + 2);
+
+            int scrolledTo = -1;
+            bar.Scroll += (s, e) => scrolledTo = e.NewValue;
+            Ui.Call(bar, "OnMouseDown", Ui.Mouse(bar.Thumb.X + 5, 10));
+            Ui.Call(bar, "OnMouseMove", Ui.Mouse(bar.Thumb.X + 5 - at40, 10));
+            Assert.InRange(scrolledTo, 39, 41);
+            Assert.Equal(scrolledTo, bar.Value);
+
+            // The vertical bar paints its own thumb, placed the same way.
+            var tall = new VScrollBarProbe { Size = new Size(20, 300) };
+            Ui.Render(tall);
+            Assert.InRange(tall.Thumb.Y, 95, 110);              // 40% of its 255 pixels of travel
+        }
+
+        [Fact]
+        public void NumericUpDownStepsOnWheelAndTakesTextValues()
+        {
+            var upDown = new WelrevexNumericUpDown { Value = 5 };
+            int changes = 0;
+            upDown.ValueChanged += (s, e) => changes++;
+            Ui.Call(upDown, "OnMouseWheel", Ui.Mouse(5, 5, MouseButtons.None, 120));
+            Assert.Equal(6, upDown.Value);
+            Assert.Equal(1, changes);
+
+            // The value class updates its number from a string when next read.
+            var valueClass = Ui.Field(upDown, "valueClass");
+            valueClass.GetType().GetProperty("ValueAsString").SetValue(valueClass, "42");
+            Assert.Equal(42, upDown.Value);
+            upDown.ValueType = WelrevexNumericUpDown.eValueType.Float;
+            valueClass.GetType().GetProperty("ValueAsString").SetValue(valueClass, "2.5");
+            Assert.Equal(2.5f, upDown.ValueFloat);
+        }
+
+        [Fact]
+        public void LineEditorBuiltWithAValueShowsIt()
+        {
+            var editor = new Component.HelperLineEditor(RectangleF.Empty, new Timer(), 42, null);
+            Assert.Equal("42", editor.Text);
+            Assert.Equal(42, editor.Value);
+        }
+    }
+}
