@@ -126,6 +126,46 @@ namespace Vcl.Engine
 			}
 		}
 
+		// The Stop/Start command sent on the owner's source pin: each component downstream of it gets
+		// a fresh processor in place of its own, which stops.
+		internal static void Restart( IPinContainer owner, string pin )
+		{
+			var restarted = new List<KeyValuePair<Processor, Processor>>();
+			lock( s_Lock )
+			{
+				var seen = new HashSet<IPinContainer> { owner };
+				var pending = new Queue<PinKey>();
+				pending.Enqueue( new PinKey( owner, pin ) );
+				while( pending.Count > 0 )
+				{
+					List<PinKey> sinks;
+					if( !s_Links.TryGetValue( pending.Dequeue(), out sinks ) )
+						continue;
+
+					foreach( PinKey sink in sinks )
+					{
+						Processor old;
+						if( !seen.Add( sink.Owner ) || !s_Processors.TryGetValue( sink.Owner, out old ) )
+							continue;
+
+						var fresh = (Processor)Activator.CreateInstance( old.GetType(), true );
+						fresh.Component = old.Component;
+						s_Processors[ sink.Owner ] = fresh;
+						restarted.Add( new KeyValuePair<Processor, Processor>( old, fresh ) );
+						foreach( PinKey source in s_Links.Keys )
+							if( source.Owner == sink.Owner )
+								pending.Enqueue( source );
+					}
+				}
+			}
+
+			foreach( KeyValuePair<Processor, Processor> r in restarted )
+			{
+				r.Key.Stop();
+				r.Value.Start();
+			}
+		}
+
 		// The names of the component's sink pins that a source is connected to.
 		internal static List<string> ConnectedInputs( IPinContainer owner )
 		{

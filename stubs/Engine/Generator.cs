@@ -16,7 +16,10 @@ namespace Vcl.Engine
 		Thread m_Thread;
 		volatile bool m_Stopped;
 
-		// The next buffer, or null when the generator has finished.
+		// What Generate answers when it has no buffer to send this time.
+		protected static readonly SLBuffer Nothing = new SLGenericBuffer( 0 );
+
+		// The next buffer, Nothing, or null when the generator has finished.
 		protected abstract SLBuffer Generate();
 
 		protected internal override void Start()
@@ -50,7 +53,8 @@ namespace Vcl.Engine
 					buffer.SetSampleRate( SampleRate );
 				}
 
-				Send( "OutputPin", buffer );
+				if( buffer != Nothing )
+					Send( "OutputPin", buffer );
 				int wait = (int)( sent * 1000 * BufferSize / SampleRate - clock.ElapsedMilliseconds );
 				if( wait > 0 )
 					Thread.Sleep( wait );
