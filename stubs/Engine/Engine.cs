@@ -100,7 +100,10 @@ namespace Vcl.Engine
 			}
 
 			if( processor != null )
+			{
+				processor.Retire();
 				processor.Stop();
+			}
 		}
 
 		internal static void Connect( SourcePin source, SinkPin sink )
@@ -161,6 +164,7 @@ namespace Vcl.Engine
 
 			foreach( KeyValuePair<Processor, Processor> r in restarted )
 			{
+				r.Key.Retire();
 				r.Key.Stop();
 				r.Value.Start();
 			}
@@ -199,7 +203,8 @@ namespace Vcl.Engine
 
 			foreach( KeyValuePair<Processor, string> target in targets )
 				lock( target.Key )
-					target.Key.Process( target.Value, buffer );
+					if( !target.Key.Retired )
+						target.Key.Process( target.Value, buffer );
 		}
 
 		static Processor Find( IntPtr handle )
@@ -218,7 +223,8 @@ namespace Vcl.Engine
 			Processor processor = Find( obj );
 			if( processor != null )
 				lock( processor )
-					processor.Method( method, arg );
+					if( !processor.Retired )
+						processor.Method( method, arg );
 		}
 	}
 
@@ -228,6 +234,16 @@ namespace Vcl.Engine
 	public abstract class Processor
 	{
 		public VclComponent Component { get; internal set; }
+
+		// Set once the component is released (or the processor replaced): a buffer still on its way
+		// is no longer processed. Taken under the processor's lock, so work in progress ends first.
+		internal bool Retired { get; private set; }
+
+		internal void Retire()
+		{
+			lock( this )
+				Retired = true;
+		}
 
 		public IntPtr Handle
 		{
