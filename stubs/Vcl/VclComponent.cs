@@ -159,11 +159,11 @@ namespace Vcl
 		// then the native object.
 		protected virtual void __INT_Disposed( bool disposing )
 		{
+			Engine.Engine.Destroyed( this );
 			foreach( IDisposable child in m_Children.ToArray() )
 				child.Dispose();
 
 			m_Children.Clear();
-			Engine.Engine.Destroyed( this );
 			if( m_Handle != IntPtr.Zero )
 				SLHost.SLHost_Free( m_Handle );
 
