@@ -101,8 +101,8 @@ namespace Vcl.Engine
 
 			if( processor != null )
 			{
-				processor.Retire();
 				processor.Stop();
+				processor.Retire();
 			}
 		}
 
@@ -164,8 +164,8 @@ namespace Vcl.Engine
 
 			foreach( KeyValuePair<Processor, Processor> r in restarted )
 			{
-				r.Key.Retire();
 				r.Key.Stop();
+				r.Key.Retire();
 				r.Value.Start();
 			}
 		}
