@@ -647,7 +647,11 @@ namespace AlraVio
                 {
                     lastHandMoveTime = GetTime();
                 }
-                Invalidate();
+                // repaint on the UI thread: this runs on the needle's thread
+                if (IsHandleCreated)
+                {
+                    BeginInvoke(new MethodInvoker(Invalidate));
+                }
             }
             else
             {

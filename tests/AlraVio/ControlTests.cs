@@ -81,6 +81,31 @@ namespace Tests.AlraVioLib
         }
 
         [Fact]
+        public void MeterNeedleReachesTheValueAndRepaintsOnTheUiThread()
+        {
+            using var form = new Form();
+            var meter = new WelrevexAnalogMeter { Bounds = new Rectangle(10, 10, 220, 160) };
+            form.Controls.Add(meter);
+            form.Show();
+            meter.Initialize(form);
+            var uiThread = System.Threading.Thread.CurrentThread;
+            var repaintThreads = new List<System.Threading.Thread>();
+            meter.Invalidated += (s, e) => repaintThreads.Add(System.Threading.Thread.CurrentThread);
+
+            meter.Value = 80;
+            var until = System.DateTime.Now.AddSeconds(10);
+            while ((float)Ui.Field(meter, "handPosition") != 80f && System.DateTime.Now < until)
+                Application.DoEvents();                         // a throwing repaint surfaces here
+            for (int i = 0; i < 20; i++)
+                Application.DoEvents();
+            form.Close();                                       // stops the needle's thread
+
+            Assert.Equal(80f, (float)Ui.Field(meter, "handPosition"));
+            Assert.NotEmpty(repaintThreads);
+            Assert.All(repaintThreads, thread => Assert.Same(uiThread, thread));
+        }
+
+        [Fact]
         public void LineEditorBuiltWithAValueShowsIt()
         {
             var editor = new Component.HelperLineEditor(RectangleF.Empty, new Timer(), 42, null);
