@@ -683,7 +683,7 @@ namespace AlraVio
                         textBox.Size = rf1.Size;
                         textBox.TabIndex = 1;
                         textBox.Text = FormatValue(bitInfoEditing.Value, bitInfoEditing.Span, bitInfoEditing.bitFormat, true);
-                        textBox.MaxLength = textBox.Text.Length;
+                        textBox.MaxLength = FormatValue(throughput_t.MaxValue >> (32 - bitInfoEditing.Span), bitInfoEditing.Span, bitInfoEditing.bitFormat, true).Length;
                         textBox.BackColor = valueNormalBackground.Color;
                         textBox.BorderStyle = BorderStyle.FixedSingle;
                         textBox.Cursor = Cursors.Hand;

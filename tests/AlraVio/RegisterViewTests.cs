@@ -47,7 +47,8 @@ namespace Tests.AlraVioLib
             var r = Shown(field, scroll);
             Ui.Call(editor, "OnMouseClick", Ui.Mouse(r.X + r.Width / 2, r.Y + r.Height / 2));
             var box = editor.Controls.OfType<TextBox>().Single();
-            box.Text = text;
+            box.SelectAll();
+            Ui.Type(box, text);
             Ui.Call(box, "OnKeyPress", new KeyPressEventArgs('\r'));
         }
 
@@ -59,6 +60,20 @@ namespace Tests.AlraVioLib
             Edit(ctrl.BitInfo[0], "1010", 0);                   // four-bit fields are edited in binary
             Assert.Equal(new[] { "1:A1" }, writes);
             Assert.Empty(editor.Controls.OfType<TextBox>());
+        }
+
+        [Fact]
+        public void DecimalFieldTakesAsManyDigitsAsItsLargestValue()
+        {
+            Ui.Render(editor);
+            var high = view.RegisterByAddress(1).BitInfo[0];    // four bits, holding 2
+            var r = Shown(high, 0);
+            Ui.Call(editor, "OnMouseClick", Ui.Mouse(r.X + 5, r.Y + 5, MouseButtons.Right));
+            var menu = (ContextMenuStrip)Ui.Field(editor, "contextMenuStrip2");
+            menu.Close();
+            menu.Items[2].PerformClick();                       // Decimal: shows 2
+            Edit(high, "12", 0);
+            Assert.Equal(new[] { "1:C1" }, writes);
         }
 
         [Fact]

@@ -26,6 +26,14 @@ namespace Tests.AlraVioLib
             return bitmap;
         }
 
+        /// <summary>Types into a text box as the keyboard does (WM_CHAR), so its MaxLength holds.</summary>
+        public static void Type(TextBox box, string text)
+        {
+            var wndProc = typeof(TextBoxBase).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (char c in text)
+                wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)c, IntPtr.Zero) });
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
