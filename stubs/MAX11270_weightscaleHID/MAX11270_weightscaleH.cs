@@ -78,11 +78,10 @@ namespace MAX11270_weightscaleHID
             return open && !Absent();
         }
 
-        /// <summary>Puts the reply text into the caller's buffer, cut to its length.</summary>
+        /// <summary>Hands back the reply text as an array of its own length, in place of the caller's.</summary>
         static void Reply(ref char[] err_msg, string text)
         {
-            Array.Clear(err_msg, 0, err_msg.Length);
-            text.CopyTo(0, err_msg, 0, Math.Min(text.Length, err_msg.Length));
+            err_msg = text.ToCharArray();
         }
 
         /// <summary>A read: the value when the board answers, else the buffer tells why.</summary>

@@ -112,7 +112,7 @@ namespace Tests.Program
                 var timer = run.Get<Timer>("timer1");
                 run.Board("absent=1");
                 ProgramRun.Raise(timer, "OnTick", EventArgs.Empty);
-                Assert.Contains("MAXREFDES75 does not answer", run.Log);
+                Assert.Contains("\nMAXREFDES75 does not answer\r\n", run.Log);
                 Assert.Contains("Retrying once...", run.Log);
                 Assert.Contains("MAXREFDES75 not connected.", run.Log);
 
@@ -252,7 +252,7 @@ namespace Tests.Program
                 box.Text = "271828";
                 ProgramRun.Raise(box, "OnLeave", EventArgs.Empty);
                 run.Get<WelrevexButton>("Save_Cal_to_Flash").PerformClick();
-                Assert.Contains("Saved all calibration data to Flash", run.Log);
+                Assert.Contains("0 calibration saved to FLASH\r\nSaved all calibration data to Flash\r\n", run.Log);
 
                 run.Start();
                 Assert.Equal("271828", run.Get<TextBox>("weight_offset_LSB_textbox").Text);
