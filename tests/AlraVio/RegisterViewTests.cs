@@ -52,6 +52,16 @@ namespace Tests.AlraVioLib
             Ui.Call(box, "OnKeyPress", new KeyPressEventArgs('\r'));
         }
 
+        /// <summary>Picks a format (0 Hex, 1 Binary, 2 Decimal) from the field's right-click menu.</summary>
+        void Format(BitInfo field, int item, int scroll)
+        {
+            var r = Shown(field, scroll);
+            Ui.Call(editor, "OnMouseClick", Ui.Mouse(r.X + 5, r.Y + 5, MouseButtons.Right));
+            var menu = (ContextMenuStrip)Ui.Field(editor, "contextMenuStrip2");
+            menu.Close();
+            menu.Items[item].PerformClick();
+        }
+
         [Fact]
         public void RegisterViewWritesAnEditedFieldThroughTheCallback()
         {
@@ -67,11 +77,7 @@ namespace Tests.AlraVioLib
         {
             Ui.Render(editor);
             var high = view.RegisterByAddress(1).BitInfo[0];    // four bits, holding 2
-            var r = Shown(high, 0);
-            Ui.Call(editor, "OnMouseClick", Ui.Mouse(r.X + 5, r.Y + 5, MouseButtons.Right));
-            var menu = (ContextMenuStrip)Ui.Field(editor, "contextMenuStrip2");
-            menu.Close();
-            menu.Items[2].PerformClick();                       // Decimal: shows 2
+            Format(high, 2, 0);                                 // Decimal: shows 2
             Edit(high, "12", 0);
             Assert.Equal(new[] { "1:C1" }, writes);
         }
@@ -94,12 +100,8 @@ namespace Tests.AlraVioLib
             Assert.Contains(value, repainted);
 
             repainted.Clear();
-            var low = Shown(ctrl.BitInfo[1], -40);
-            Ui.Call(editor, "OnMouseClick", Ui.Mouse(low.X + 5, low.Y + 5, MouseButtons.Right));
-            var menu = (ContextMenuStrip)Ui.Field(editor, "contextMenuStrip2");
-            menu.Close();
-            menu.Items[0].PerformClick();                       // Hex
-            Assert.Equal(new[] { low }, repainted);
+            Format(ctrl.BitInfo[1], 0, -40);                    // Hex
+            Assert.Equal(new[] { Shown(ctrl.BitInfo[1], -40) }, repainted);
         }
     }
 }
