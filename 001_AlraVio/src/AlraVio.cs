@@ -301,6 +301,17 @@ namespace AlraVio
             {
                 int numberToRemove = dataPairList.Count - pointBufferSize;
                 dataPairList = dataPairList.GetRange(numberToRemove, pointBufferSize);
+                minX = double.MaxValue;
+                maxX = double.MinValue;
+                minY = double.MaxValue;
+                maxY = double.MinValue;
+                foreach (XYPair pair in dataPairList)
+                {
+                    if (pair.x < minX) minX = pair.x;
+                    if (pair.x > maxX) maxX = pair.x;
+                    if (pair.y < minY) minY = pair.y;
+                    if (pair.y > maxY) maxY = pair.y;
+                }
             }
         }
         /// <summary>
@@ -612,11 +623,11 @@ namespace AlraVio
 
             double newAxisYMin = mid - HalopFoo;
             double newAxisYMax = mid + HalopFoo;
-            if (newAxisYMin > seriesInfo.MinY()) //set it to the minimum of the series
+            if (newAxisYMin < seriesInfo.MinY()) //set it to the minimum of the series
             {
                 newAxisYMin = seriesInfo.MinY();
             }
-            if (newAxisYMax < seriesInfo.MaxY()) //set it to the max of the series
+            if (newAxisYMax > seriesInfo.MaxY()) //set it to the max of the series
             {
                 newAxisYMax = seriesInfo.MaxY();
             }
