@@ -14,16 +14,16 @@ namespace AlraVio {
             Rectangle tempRect = new Rectangle {
                 X = (rectToClip.X < boundsRect.X) ? boundsRect.X : rectToClip.X,
                 Y = (rectToClip.Y < boundsRect.Y) ? boundsRect.Y : rectToClip.Y,
-                Width = (rectToClip.Right > boundsRect.Right) ? (boundsRect.Right - rectToClip.Left) : rectToClip.Width,
-                Height = (rectToClip.Bottom > boundsRect.Bottom) ? (boundsRect.Bottom) - rectToClip.Top : rectToClip.Height
+                Width = Math.Min(rectToClip.Right, boundsRect.Right) - Math.Max(rectToClip.X, boundsRect.X),
+                Height = Math.Min(rectToClip.Bottom, boundsRect.Bottom) - Math.Max(rectToClip.Y, boundsRect.Y)
             };
             return tempRect;
         }
 
         public static Point ClipPointToRect(Point pointToClip, Rectangle boundsRect) {
             Point tempPoint = new Point {
-                X = (pointToClip.X < boundsRect.X) ? boundsRect.X : pointToClip.X,
-                Y = (pointToClip.Y < boundsRect.Y) ? boundsRect.Y : pointToClip.Y
+                X = Math.Min(Math.Max(pointToClip.X, boundsRect.X), boundsRect.Right),
+                Y = Math.Min(Math.Max(pointToClip.Y, boundsRect.Y), boundsRect.Bottom)
             };
             return tempPoint;
         }
@@ -34,10 +34,7 @@ namespace AlraVio {
         }
 
         public static bool IsRectInRect(Rectangle rectToTest, Rectangle boundsRect) {
-            Point topLeftPoint = rectToTest.Location;
-            Point bottomRightPoint = new Point(rectToTest.Right, rectToTest.Bottom);
-
-            return (boundsRect.Contains(topLeftPoint) || boundsRect.Contains(bottomRightPoint));
+            return boundsRect.Contains(rectToTest);
         }
 
         public static bool IsRectInVerticalLimits(Rectangle rectToTest, Rectangle boundsRect) {
