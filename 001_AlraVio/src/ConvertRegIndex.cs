@@ -10,7 +10,7 @@ namespace AlraVio
         {
             int num; 
             bool check = false;
-            if(str.Contains("0x"))
+            if(str.IndexOf("0x", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 check = int.TryParse(str.Substring(2), NumberStyles.HexNumber, null, out num);
             }
@@ -18,6 +18,9 @@ namespace AlraVio
             {
                 check = int.TryParse(str, out num);
             }
+
+            if (!check)
+                throw new FormatException("Invalid register index: " + str);
 
             return num;
         }
