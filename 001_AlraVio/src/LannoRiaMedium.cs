@@ -24,9 +24,12 @@ namespace AlraVio
             SetStyle(ControlStyles.UserPaint, true);
 
             Assembly assembly = Assembly.GetAssembly(this.GetType());
-            Stream str = assembly.GetManifestResourceStream("AlraVio.Resources.LannoRiaMedium.png");
-            List<string> resources = new List<string>(Assembly.GetAssembly(this.GetType()).GetManifestResourceNames());
-            lannoRia = new Bitmap(Image.FromStream(str));
+            using (Stream str = assembly.GetManifestResourceStream("AlraVio.Resources.LannoRiaMedium.png"))
+            {
+                List<string> resources = new List<string>(Assembly.GetAssembly(this.GetType()).GetManifestResourceNames());
+                using (Image decoded = Image.FromStream(str))
+                    lannoRia = new Bitmap(decoded);
+            }
         }
 
         protected override void OnClick(EventArgs e)
@@ -141,7 +144,7 @@ namespace AlraVio
             Color backColor = Color.White;
 
             if (Parent != null)
-                backColor = Color.FromArgb(255, backColor.R, backColor.G, backColor.B);
+                backColor = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
 
             g.Clear(backColor);
             
