@@ -27,7 +27,7 @@ namespace AlraVio
 
         private void UpdateScrollBarHandlePosition()
         {
-            int width = 7;
+            int width = ScrollBarWidth;
             int x = 0;
             int y = 0;
             int handleWidth = 0;
