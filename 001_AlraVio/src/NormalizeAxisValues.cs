@@ -38,7 +38,7 @@ namespace AlraVio {
             this.axisStep = (this.axisSpan/this.maxNumberOfDivisions) * MS_MULTIPLIER;
 
             this.RESOLUTION = resolution * MS_MULTIPLIER;
-            this.RESOLUTION_Y_MULTIPLY_5 = resolution * 5;
+            this.RESOLUTION_Y_MULTIPLY_5 = RESOLUTION * 5;
             this.trueResolution = RESOLUTION / MS_MULTIPLIER;
         }
          
