@@ -66,6 +66,7 @@ namespace AlraVio
         protected eControlStyle controlStyle;
         protected eDominateAxis dominateAxis;
         private bool parentEvent = false;
+        private Control subscribedParent;
         private string progressText;
 
         /// <summary>
@@ -103,15 +104,38 @@ namespace AlraVio
 
         protected override void InitLayout()
         {
-            // parentEvent makes the Resize subscription happen once even if InitLayout runs again,
-            // so the handler is never attached twice. Parent must already be set at this point.
-            if (!parentEvent)
+            // parentEvent and subscribedParent keep the Resize subscription on the current parent
+            // only, so the handler is never attached twice. Parent must already be set at this point.
+            if (!parentEvent || Parent != subscribedParent)
             {
-                Parent.Resize += new EventHandler(Parent_Resize);
+                AttachParent();
                 parentEvent = true;
             }
 
             base.InitLayout();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            AttachParent();
+            base.OnParentChanged(e);
+        }
+
+        private void AttachParent()
+        {
+            if (subscribedParent == Parent)
+            {
+                return;
+            }
+            if (subscribedParent != null)
+            {
+                subscribedParent.Resize -= new EventHandler(Parent_Resize);
+            }
+            subscribedParent = Parent;
+            if (subscribedParent != null)
+            {
+                subscribedParent.Resize += new EventHandler(Parent_Resize);
+            }
         }
 
         private void Parent_Resize(object sender, EventArgs e)
@@ -247,7 +271,7 @@ namespace AlraVio
             Color backColor = Color.White;
             if (Parent != null)
             {
-                backColor = Color.FromArgb(255, backColor.R, backColor.G, backColor.B);
+                backColor = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
             }
             graphics.Clear(backColor);
 
@@ -313,12 +337,11 @@ namespace AlraVio
             // Draw the inner text.
             int intPercentage = progressValue;
 
-            StringFormat sf = new StringFormat();
-            sf.Alignment = StringAlignment.Center;
-            sf.LineAlignment = StringAlignment.Center;
-
+            using (StringFormat sf = new StringFormat())
             using (SolidBrush textBrush = new SolidBrush(Color.Black))
             {
+                sf.Alignment = StringAlignment.Center;
+                sf.LineAlignment = StringAlignment.Center;
                 // The \r\n puts the caption and the number on two lines, both centered in
                 // innerRect by sf.
                 graphics.DrawString(ProgressText + "\r\n" + intPercentage.ToString() + "%",
