@@ -153,7 +153,10 @@ namespace AlraVio
                     ZeroCrossingsLowToHigh.Add(xypair);
                 }
 
-                lastBehaviour = YBehaviour;
+                if (YBehaviour != eBehaviour.eNochange)
+                {
+                    lastBehaviour = YBehaviour;
+                }
                 lastValue = xypair.y; // set the value of the last 
                 last = xypair;
                 index++;
