@@ -67,9 +67,10 @@ namespace AlraVio
             scrollBarHandleLength = (int) (scrollBarSizeRatio * controlFrameLength);
             if (reverseEnds)
             {
-                unviableRatio = 1.0F - unviableRatio;
+                unviableRatio = 1.0F - scrollBarSizeRatio;
             }
             maxScrollBarTranslation = (int)(unviableRatio * controlFrameLength);
+            SetScrollByValue();
         }
 
         public void SetScrollByValue()
@@ -100,6 +101,7 @@ namespace AlraVio
         public void ScrollToEnd()
         {
             scrollBarHandlePixelOffset = maxScrollBarTranslation;
+            UpdateValue();
         }
 
         private void ScrollContentDown(int deltaTranslationPixels)
@@ -124,7 +126,7 @@ namespace AlraVio
 
         private void UpdateValue()
         {
-            float ratio = ((float)scrollBarHandlePixelOffset) / maxScrollBarTranslation;
+            float ratio = maxScrollBarTranslation > 0 ? ((float)scrollBarHandlePixelOffset) / maxScrollBarTranslation : 0f;
 
             // Reverse ScrollHandle
             if (reverseEnds)
