@@ -98,9 +98,8 @@ namespace AlraVio
 
          // Draw the inner check box text.
          using (SolidBrush textBrush = new SolidBrush(textColor))
+         using (StringFormat flags = new StringFormat())
          {
-            StringFormat flags = new StringFormat();
-
             flags.Alignment = StringAlignment.Near;
             flags.LineAlignment = StringAlignment.Near;
             // Shifting the text keeps its width, so it ends 1 pixel short of the right edge of
