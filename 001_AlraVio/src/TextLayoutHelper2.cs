@@ -25,16 +25,16 @@ namespace AlraVio
                     // no offset needed
                     break;
                 case eTextRectPosition.eTopRight:
-                    // no offset needed
+                    retRect.Offset(-(int)(strBox.Width), 0);
                     break;
                 case eTextRectPosition.eBottomCenter:
                     retRect.Offset(-(int)(strBox.Width / 2), -(int)(strBox.Height));
                     break;
                 case eTextRectPosition.eBottomLeft:
-                    // no offset needed
+                    retRect.Offset(0, -(int)(strBox.Height));
                     break;
                 case eTextRectPosition.eBottomRight:
-                    // no offset needed
+                    retRect.Offset(-(int)(strBox.Width), -(int)(strBox.Height));
                     break;
                 default:
                     break;
