@@ -383,6 +383,7 @@ namespace AlraVio
                 graphics.FillEllipse(brush, center2);
             }
             graphics.ResetTransform();
+            path.Dispose();
         }
         #endregion
 
@@ -406,7 +407,10 @@ namespace AlraVio
             path.StartFigure();
 
             if (Focused)
+            {
+                path.Dispose();
                 path = new GraphicsPath();
+            }
 
             rect.Inflate(-2, -2);
 
@@ -422,6 +426,8 @@ namespace AlraVio
             {
                 graphics.FillPath(brush, path);
             }
+
+            path.Dispose();
 
             // add light shadow right/ top
             using (Pen p = new Pen(Color.FromArgb(0xdc, 0xdc, 0xdc), 3))
@@ -561,6 +567,8 @@ namespace AlraVio
                         }
                     }
 
+                    format.Dispose();
+
                     // Reset the transform to its defaults.
                     graphics.ResetTransform();
                 }
@@ -603,7 +611,7 @@ namespace AlraVio
         /// <returns>The <see cref="long"/>.</returns>
         private long GetTime()
         {
-            long ms = (long)(DateTime.Now.TimeOfDay.TotalMilliseconds);
+            long ms = DateTime.UtcNow.Ticks / TimeSpan.TicksPerMillisecond;
             return ms;
         }
 
@@ -735,7 +743,7 @@ namespace AlraVio
             this.StartThread();
 
             this.parentForm = parentForm;
-            parentForm.FormClosing += new FormClosingEventHandler(form_FormClosing);
+            parentForm.FormClosed += (s, e) => form_FormClosing(s, new FormClosingEventArgs(e.CloseReason, false));
         }
 
         /// <summary>
