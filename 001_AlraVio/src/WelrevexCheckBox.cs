@@ -119,6 +119,7 @@ namespace AlraVio
             translateMatrix.Translate(x, y);
             newMatrix.Rotate(degrees);
             newMatrix.Multiply(translateMatrix);
+            translateMatrix.Dispose();
             return newMatrix;
         }
 
@@ -218,6 +219,8 @@ namespace AlraVio
             translateRight.TransformPoints(edgeRight);
             PointF[] edgeBottom = new List<PointF>(rotateArrowDirection).ToArray();
             translateBottom.TransformPoints(edgeBottom);
+            rotate15.Dispose(); rotate90.Dispose(); translate.Dispose();
+            translateLeft.Dispose(); translateTop.Dispose(); translateRight.Dispose(); translateBottom.Dispose();
 
             List<PointF> everyPoint = new List<PointF>();
             everyPoint.AddRange(edgeLeft);
@@ -273,16 +276,19 @@ namespace AlraVio
 
                 Rectangle adjustedRect = new Rectangle(x + 14, xchecklbox, (int)measuredSize.Width + 5, (int)measuredSize.Height );
                 graphics.DrawString(this.Text, this.Font, brush, adjustedRect, strFormat);
+                strFormat.Dispose();
 
             }
             if (Checked)
             {
                 using (Pen pen = new Pen(checkColor, 2.0f))
                 {
-                    graphics.DrawLine(pen, 2, 7, 6, 11);
-                    graphics.DrawLine(pen, 6, 11, 11, 3);
+                    graphics.DrawLine(pen, 2, y + 6, 6, y + 10);
+                    graphics.DrawLine(pen, 6, y + 10, 11, y + 2);
                 }
             }
+            path.Dispose();
+            if (dropShadowPath1 != null) dropShadowPath1.Dispose();
         }
         protected override void OnKeyDown(KeyEventArgs kevent)
         {
