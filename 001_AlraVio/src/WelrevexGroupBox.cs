@@ -169,6 +169,7 @@ namespace AlraVio
             {
                 graphics.DrawPath(pen, path);
             }
+            path.Dispose();
 
             Rectangle labelRect = Rectangle.FromLTRB(ClientRectangle.Left, ClientRectangle.Top, ClientRectangle.Right, ClientRectangle.Top + 20);
             if(textEnable)
@@ -179,6 +180,7 @@ namespace AlraVio
                 strFormat.LineAlignment = StringAlignment.Center;
 
                 graphics.DrawString(Text, Font, brush, labelRect, strFormat);
+                strFormat.Dispose();
 
             }   
         }
