@@ -210,7 +210,7 @@ namespace AlraVio
 			Color backColor = Color.White;
 			if (this.Parent != null) 
 			{
-				backColor = Color.FromArgb( 255, backColor.R, backColor.G, backColor.B );
+				backColor = Color.FromArgb( 255, this.Parent.BackColor.R, this.Parent.BackColor.G, this.Parent.BackColor.B );
 			}
 			graphics.Clear( backColor );
 
@@ -273,6 +273,8 @@ namespace AlraVio
 					graphics.FillPath(backSliderBrush,sliderPath);		
 				}
 			}
+			path.Dispose();
+			sliderPath.Dispose();
 			
 
 			
