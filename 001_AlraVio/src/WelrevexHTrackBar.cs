@@ -30,6 +30,7 @@ namespace AlraVio
         private List<HotPoints> valueHotMousePoints = new List<HotPoints>();
 
         private bool parentEvent = false;
+        private Control subscribedParent;
 
         public WelrevexHTrackBar()
         {
@@ -39,6 +40,7 @@ namespace AlraVio
             this.Maximum = 10;
             this.TickFrequency = 1;
             this.Interval = 1;
+            this.LargeChange = 5;
             this.Value = 0;
             this.TicksVisible = true;
             this.ValuesMirror = false;
@@ -209,6 +211,7 @@ namespace AlraVio
             if (this.parentEvent == false)
             {
                 this.Parent.Resize += new EventHandler(Parent_Resize);
+                this.subscribedParent = this.Parent;
                 this.parentEvent = true;
             }
             base.InitLayout();
@@ -218,6 +221,13 @@ namespace AlraVio
         void Parent_Resize(object sender, EventArgs e)
         {
             this.Invalidate();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.subscribedParent != null)
+                this.subscribedParent.Resize -= new EventHandler(Parent_Resize);
+            base.Dispose(disposing);
         }
 
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
@@ -293,6 +303,7 @@ namespace AlraVio
                     }
                     count++;
                 }
+                oldValue = _value;
                 _value = closest.Value;
                 if (_value < Minimum)
                 {
@@ -464,7 +475,8 @@ namespace AlraVio
                     tickRects.Add(tick);
                 }
             }
-            trackKnobRect.Offset(valueHotMousePoints[(this.Value - this.Minimum) / this.Interval].Location.X - trackKnobRect.Width / 2, 0);
+            if (valueHotMousePoints.Count > 0)
+                trackKnobRect.Offset(valueHotMousePoints[Math.Max(0, Math.Min(valueHotMousePoints.Count - 1, (this.Value - this.Minimum) / this.Interval))].Location.X - trackKnobRect.Width / 2, 0);
             if (this.TickStyle == TickStyle.TopLeft)
             {
                 trackKnobRect.Offset(0, 5);
@@ -476,11 +488,13 @@ namespace AlraVio
                 DrawTicks(g, tickRects, tickRuleColor);
                 if (this.TickStyle == TickStyle.Both)
                 {
-                    Matrix m = new Matrix();
-                    m.Translate(0, -25);
-                    g.Transform = m;
-                    DrawTicks(g, tickRects, tickRuleColor);
-                    g.Transform = new Matrix();
+                    using (Matrix m = new Matrix())
+                    {
+                        m.Translate(0, -25);
+                        g.Transform = m;
+                        DrawTicks(g, tickRects, tickRuleColor);
+                    }
+                    g.ResetTransform();
                 }
             }
 
@@ -510,6 +524,7 @@ namespace AlraVio
             {
                 graphics.FillPath(outer, path);
             }
+            path.Dispose();
         }
 
         private void DrawTicks(Graphics graphics, List<Rectangle> tickRects, Color color)
@@ -571,6 +586,7 @@ namespace AlraVio
             {
                 graphics.DrawPath(pen, path);
             }
+            path.Dispose();
 
         }
 
