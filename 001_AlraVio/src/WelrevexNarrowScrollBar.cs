@@ -59,12 +59,13 @@ namespace AlraVio
         {
             Console.WriteLine("WelrevexNarrowScrollBar_Layout");
             Console.WriteLine(ClientRectangle.ToString());
-            HandleRatio = .1f;
+            if (HandleRatio <= 0)
+                HandleRatio = .1f;
             narrowScrollBar.ControlRectangle = ClientRectangle;
             narrowScrollBar.Min = Min;
             narrowScrollBar.Max = Max;
             narrowScrollBar.ScrollBarSizeRatio = HandleRatio;
-            narrowScrollBar.Value = 0;
+            narrowScrollBar.Value = Value;
         }
 
         public event ScrollEventHandler ScrollEvent
@@ -149,6 +150,7 @@ namespace AlraVio
                 OnScroll();
                 Invalidate();
             }
+            base.OnMouseMove(e);
         }
 
         protected override void OnPaint(PaintEventArgs pevent)
