@@ -164,6 +164,9 @@ namespace AlraVio
 			}
 
 			gp.CloseFigure();
+			gp.Dispose();
+			if (gpFocused != null)
+				gpFocused.Dispose();
 
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 
@@ -187,6 +190,7 @@ namespace AlraVio
 
 				rectTextBounds.Offset(x, y);
 				g.DrawString(this.Text, this.Font, sb, rectTextBounds, sf);
+				sf.Dispose();
 			}
 			#endregion
 
