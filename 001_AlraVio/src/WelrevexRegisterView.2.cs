@@ -45,7 +45,7 @@ namespace AlraVio
         /// <param name="value">Value to be set</param>
         public void SetBits(UInt16 UpperBit, UInt16 LowerBit, UInt64 value)
         {
-            UInt64 mask = (1UL << (UpperBit - LowerBit + 1)) - 1;
+            UInt64 mask = (UpperBit - LowerBit + 1) >= 64 ? UInt64.MaxValue : (1UL << (UpperBit - LowerBit + 1)) - 1;
 
             // Check if the UpperBit is out of range.
             if (UpperBit > 63)
@@ -87,8 +87,8 @@ namespace AlraVio
             {
                 throw new Exception("Get_Bits: UpperBit specified is > LowerBit");
             }
-            mask = ((1UL << (UpperBit - LowerBit + 1)) - 1);
-            return (UInt64)((Value >> LowerBit) & mask);
+            mask = (UpperBit - LowerBit + 1) >= 64 ? UInt64.MaxValue : ((1UL << (UpperBit - LowerBit + 1)) - 1);
+            return (UInt64)(((UInt64)Value >> LowerBit) & mask);
         }
     }
     #endregion
