@@ -152,16 +152,22 @@ namespace AlraVio
         {
             var serializer = new XmlSerializer(typeof(RegisterDescriptors));
             var sr = new StreamReader(registerViewXmlFilename);
-            var settings = new XmlReaderSettings();
-            // Prohibit makes the reader throw on any DTD, and the null resolver stops it from
-            // fetching external resources.
-            settings.DtdProcessing = DtdProcessing.Prohibit;
-            settings.XmlResolver = null;
-            using (XmlReader xr = XmlReader.Create(sr, settings))
+            try
             {
-                this.regs = (RegisterDescriptors)serializer.Deserialize(xr);
+                var settings = new XmlReaderSettings();
+                // Prohibit makes the reader throw on any DTD, and the null resolver stops it from
+                // fetching external resources.
+                settings.DtdProcessing = DtdProcessing.Prohibit;
+                settings.XmlResolver = null;
+                using (XmlReader xr = XmlReader.Create(sr, settings))
+                {
+                    this.regs = (RegisterDescriptors)serializer.Deserialize(xr);
+                }
             }
-            sr.Close();
+            finally
+            {
+                sr.Close();
+            }
 
             // The map and parent links must exist before the tree and editor show registers.
             // DisplayRegister(0) then shows whichever register converts to index 0, if there is
