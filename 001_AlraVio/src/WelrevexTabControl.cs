@@ -106,10 +106,12 @@ namespace AlraVio
 			// the control.
 			hoverIndex = -1;
 			Invalidate();
+			base.OnMouseLeave(e);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
+			base.OnMouseMove(e);
 
 			int index = 0;
 			Color textColor = System.Drawing.Color.FromArgb(110,37,133);
@@ -168,6 +170,7 @@ namespace AlraVio
 	       Pen borderPen =  new Pen(SystemColors.ControlDark);
 	     graph.DrawPath(borderPen, borderPath);
 		    borderPen.Dispose();
+		    borderPath.Dispose();
 		
 	       //draw tab borders 
 	        int index = 0;
@@ -187,6 +190,7 @@ namespace AlraVio
 	            PaintTabBackground(graph, index,path);
 	            PaintTabBorder(graph, index,path);
 	            PaintTabText(graph, index);
+	            path.Dispose();
 	             
 	            index++;
 	       }
@@ -222,6 +226,7 @@ namespace AlraVio
 	       // instead.
 	       if (index == SelectedIndex)
 	       {
+	      brush.Dispose();
 	      brush = new SolidBrush(SystemColors.ControlLightLight);
 	       }
 	       
@@ -302,12 +307,17 @@ namespace AlraVio
 	       {
 	        graph.DrawString(tabName, TabFont, tabBrush, tabTextArea, stringFormat);
 	        }
+	       stringFormat.Dispose();
+	       if (TabFont != Font)
+	       {
+	           TabFont.Dispose();
+	       }
 	       
 	   }
-	   public void HideTab(string tabName)
+	// Records each shown page at its current position unless its Name is already known. A page
+	// added after an earlier call is therefore recorded at the index it holds now.
+	private void RecordShownPages()
 	{
-		// Records each shown page at its current position unless its Name is already known. A page
-		// added after an earlier call is therefore recorded at the index it holds now.
 		for(int i = 0; i < TabPages.Count;i++)
 		{
 			if(!tabHideDictionary.ContainsKey(TabPages[i].Name))
@@ -320,6 +330,10 @@ namespace AlraVio
 				tabHideDictionary.Add(TabPages[i].Name,tabHide);
 			}
 		}
+	}
+	   public void HideTab(string tabName)
+	{
+		RecordShownPages();
 		if(tabHideDictionary.ContainsKey(tabName))
 		{
 			// Hiding a tab that is already hidden returns without any change.
@@ -366,6 +380,7 @@ namespace AlraVio
 		}
 			
 		tabHiding.hidden = false;
+		RecordShownPages();
 		List<TabHideBookkeeping> tabList = new List<TabHideBookkeeping>();
 		foreach(var i in tabHideDictionary.Values)
 		{
