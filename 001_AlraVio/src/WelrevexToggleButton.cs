@@ -145,6 +145,8 @@ namespace AlraVio
             {
                 graphics.DrawPath(pen, path);
             }
+            path.Dispose();
+            if (dropShadowPath1 != null) dropShadowPath1.Dispose();
 
             // Draw String
             using (SolidBrush brush = new SolidBrush(colorText))
@@ -154,6 +156,7 @@ namespace AlraVio
                 strFormat.LineAlignment = StringAlignment.Center;
                 panelRectangle.Offset(4, 0);
                 graphics.DrawString(this.Text, this.Font, brush, panelRectangle, strFormat);
+                strFormat.Dispose();
 
             }
 
