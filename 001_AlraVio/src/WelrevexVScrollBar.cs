@@ -65,7 +65,7 @@ namespace AlraVio
             Color clr = Color.White;
             if (Parent != null)
             {
-				clr = Color.FromArgb(255, clr.R, clr.G, clr.B);
+				clr = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
             }
             g.Clear(clr);
 			Rectangle r = ClientRectangle;
@@ -142,6 +142,7 @@ namespace AlraVio
 				g.FillPath(brKnob, path2);
 			using (Pen brDisabled = new Pen(bdr, 1.0f))
 				g.DrawPath(brDisabled, path2);
+			path.Dispose(); path2.Dispose(); if (smallPath != null) smallPath.Dispose();
 
         }
 
