@@ -24,6 +24,7 @@ namespace AlraVio
         private int _value;
         private bool ticksVisible = true;
         private bool parentEvent = false;
+        private Control hookedParent;
         private bool _valuesMirror;
 
         public bool ValuesMirror
@@ -242,10 +243,22 @@ namespace AlraVio
         {
             if (!parentEvent)
             {
+                hookedParent = Parent;
                 Parent.Resize += new EventHandler(Parent_Resize);
                 parentEvent = true;
             }
             base.InitLayout();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            if (hookedParent != null && hookedParent != Parent)
+            {
+                hookedParent.Resize -= new EventHandler(Parent_Resize);
+                hookedParent = null;
+                parentEvent = false;
+            }
+            base.OnParentChanged(e);
         }
 
         void Parent_Resize(object sender, EventArgs e)
@@ -280,11 +293,12 @@ namespace AlraVio
             {
                 mouseDownPoint = mevent.Location;
                 isDragging = true;
+                oldValue = _value;
             }
             else
             {
                 //Tratar o mouse down
-                if (mevent.Location.Y > knobHotRect.Location.Y)
+                if ((mevent.Location.Y > knobHotRect.Location.Y) != ValuesMirror)
                 {
                     ValueDec(LargeChange);
                     this.Invalidate();
@@ -507,7 +521,8 @@ namespace AlraVio
                 }
             }
 
-            int top2 = valueHotMousePoints[(Value - Minimum) / Interval].Location.Y - headerKnobHotBounds.Height / 2;
+            int hotIndex = Math.Max(0, Math.Min((Value - Minimum) / Interval, valueHotMousePoints.Count - 1));
+            int top2 = (valueHotMousePoints.Count > 0 ? valueHotMousePoints[hotIndex].Location.Y : hotRect.Top) - headerKnobHotBounds.Height / 2;
             headerKnobHotBounds.Offset(0, top2);
             knobHotRect = headerKnobHotBounds;
             if (TicksVisible && TickStyle != TickStyle.None)
@@ -520,7 +535,8 @@ namespace AlraVio
                     transformMatrix.Translate(-topBounds.Width - 5, 0);
                     g.Transform = transformMatrix;
                     DrawTicks(g, tickMarks, outlineColor);
-                    g.Transform = new System.Drawing.Drawing2D.Matrix();
+                    g.ResetTransform();
+                    transformMatrix.Dispose();
                 }
             }
             DrawTrack(g, trackRect, trackStartColorCurrent, trackEndColorCurrent);
@@ -570,6 +586,7 @@ namespace AlraVio
             {
                 graphics.FillPath(brush, trackPath);
             }
+            trackPath.Dispose();
         }
 
         private void DrawTicks(Graphics graphics, List<Rectangle> tickRects, Color color)
@@ -652,6 +669,7 @@ namespace AlraVio
             {
                 graphics.DrawPath(boundPen, knobHotPath);
             }
+            knobHotPath.Dispose();
         }
         #endregion 
 
