@@ -36,7 +36,6 @@ namespace Ixvotix.SignalLab
 				Remove_VCL_Child( __m_VCL_BiQuads );
 				__m_VCL_BiQuads = new BiQuads( this, "BiQuads", value );
 				VclProperty.DisposeElement( ref TempOldValue );
-				value.Dispose();
 			}
 		}
 		public override void VCL_DestroyIntStorge()
