@@ -82,7 +82,6 @@ public class DelayLine : CommonFilter
                 Remove_VCL_Child(__m_VCL_DelayValue);
                 __m_VCL_DelayValue = new Ixvotix.SignalLab.DelayValue(this, "DelayValue", value);
                 VclProperty.DisposeElement(ref a);
-                value.Dispose();
             }
         }
 
