@@ -175,7 +175,6 @@ public static void ____ForceInit____()
 			Remove_VCL_Child( __m_VCL_BinMask );
 			__m_VCL_BinMask = new Ixvotix.SignalLab.BinMask( this, "BinMask", value );
 			VclProperty.DisposeElement(ref oldValue);
-			value.Dispose();
 		}
 	}
 
