@@ -14,10 +14,10 @@ namespace Ixvotix.SignalLab.LocalImports
 	  public static extern void SLPlayer_o_TSLPlayer_o_SetProperty_o_OutputPin(IntPtr _Instance, IntPtr _Value);
 
 	  [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_GetProperty_o_ProgressPin")]
-	   public static extern OpenWire.Proxy.StatePin SLPlayer_o_TSLPlayer_o_GetProperty_o_ProgressPin(IntPtr _Instance);
+	   public static extern IntPtr SLPlayer_o_TSLPlayer_o_GetProperty_o_ProgressPin(IntPtr _Instance);
 
 	  [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_SetProperty_o_ProgressPin")]
-	   public static extern void SLPlayer_o_TSLPlayer_o_SetProperty_o_ProgressPin(IntPtr _Instance, OpenWire.Proxy.StatePin _Value);
+	   public static extern void SLPlayer_o_TSLPlayer_o_SetProperty_o_ProgressPin(IntPtr _Instance, IntPtr _Value);
 
 	  [DllImport("VSSignalLabPkgD16.bpl", SetLastError=true, EntryPoint="SLPlayer_o_TSLPlayer_o_GetProperty_o_FileName")]
 	  public static extern IntPtr SLPlayer_o_TSLPlayer_o_GetProperty_o_FileName(IntPtr _Instance);
