@@ -67,7 +67,6 @@ public class PatternDetector : Ixvotix.SignalLab.CommonRealFilter
 				this.Remove_VCL_Child( m_VCL_Patterns );
 				m_VCL_Patterns = new Ixvotix.SignalLab.Patterns( this ,"Patterns", value );
 				Vcl.VclProperty.DisposeElement( ref OldValue );
-				value.Dispose();
 			}
 		}
 		
