@@ -68,6 +68,11 @@ public class Player : Ixvotix.SignalLab.CommonBaseRealGen
 					Mode = TempStorage.Mode.Get();
 				}
 				
+				if( TempStorage.CurrentSample.IsAssigned())
+				{
+					CurrentSample = TempStorage.CurrentSample.Get();
+				}
+				
 			}
 			{
 				var Value = m_VCL_OnProgress;
