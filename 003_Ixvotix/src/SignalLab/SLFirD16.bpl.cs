@@ -25,7 +25,6 @@ namespace Ixvotix.SignalLab {
                 Remove_VCL_Child(__m_VCL_Taps);
                 __m_VCL_Taps = new Reals(this, "Taps", value);
                 global::Vcl.VclProperty.DisposeElement(ref __temp__m_VCL_Taps);
-                value.Dispose();
             }
         }
         [global::System.ComponentModel.DesignerSerializationVisibilityAttribute(global::System.ComponentModel.DesignerSerializationVisibility.Visible)]
