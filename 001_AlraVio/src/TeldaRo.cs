@@ -62,7 +62,7 @@ namespace AlraVio
          Color backColor = Color.White;
          if (this.Parent != null)
          {
-            backColor = Color.FromArgb(255, backColor.R, backColor.G, backColor.B);
+            backColor = Color.FromArgb(255, this.Parent.BackColor.R, this.Parent.BackColor.G, this.Parent.BackColor.B);
          }
          graphics.Clear(backColor);
          DrawCheckBox(graphics, this.Text, this.Font, this.ClientRectangle, this.Enabled, Checked);

@@ -390,7 +390,7 @@ namespace AlraVio
             Color bgc = Color.White;
             if (Parent != null)
             {
-                bgc = Color.FromArgb(255, bgc.R, bgc.G, bgc.B);
+                bgc = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
             }
             g.Clear(bgc);
 
