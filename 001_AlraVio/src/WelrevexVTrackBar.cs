@@ -231,6 +231,7 @@ namespace AlraVio
             this.Maximum = 10;
             this.TickFrequency = 1;
             this.Interval = 1;
+            this.LargeChange = 5;
             this.Value = 0;
             this.TicksVisible = true;
             this.ValuesMirror = false;
