@@ -35,8 +35,6 @@ namespace Ixvotix.SignalLab
         __m_VCL_Taps = new Ixvotix.SignalLab.DualReals( this, "Taps", value );
 
 		VclProperty.DisposeElement<System.IDisposable>( ref VCL_tmp );
-        if( value != null )
-          value.Dispose();
       }
     }
     private Ixvotix.SignalLab.DualReals __m_VCL_Taps;

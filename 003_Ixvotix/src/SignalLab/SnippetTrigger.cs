@@ -105,7 +105,6 @@ namespace Ixvotix.SignalLab
 				Remove_VCL_Child( __m_VCL_Snippet );
 				__m_VCL_Snippet = new DataSnippet( this, "Snippet", value );
 				VclProperty.DisposeElement( ref TempStorage );
-				value.Dispose();
 			}
 						get
 			{
@@ -126,7 +125,6 @@ namespace Ixvotix.SignalLab
 				Remove_VCL_Child( __m_VCL_Trigger );
 				__m_VCL_Trigger = new Trigger( this, "Trigger", value );
 				VclProperty.DisposeElement( ref TempStorage );
-				value.Dispose();
 			}
 						get
 			{
