@@ -33,6 +33,7 @@ namespace Tests.AlraVioLib
 
             Ui.Call(chart, "OnKeyPress", new KeyPressEventArgs('+'));
             Assert.Equal(10 * 2 / 3.0, chart.Axis.AxisXSpan, 6);
+            Assert.Equal(2 / 3.0, chart.Axis.AxisYSpan, 6);       // y zooms in about its middle too
             Ui.Call(chart, "OnKeyPress", new KeyPressEventArgs('-'));
             Assert.Equal(10 * 2 / 3.0 * 4 / 3.0, chart.Axis.AxisXSpan, 6);
 

@@ -106,6 +106,15 @@ namespace Tests.AlraVioLib
         }
 
         [Fact]
+        public void TrackBarClickedBesideTheKnobStepsByItsLargeChange()
+        {
+            var track = new WelrevexHTrackBar { Size = new Size(220, 45), Maximum = 100, TickFrequency = 10 };
+            Ui.Render(track);
+            Ui.Call(track, "OnMouseDown", Ui.Mouse(200, 20));
+            Assert.Equal(5, track.Value);
+        }
+
+        [Fact]
         public void LineEditorBuiltWithAValueShowsIt()
         {
             var editor = new Component.HelperLineEditor(RectangleF.Empty, new Timer(), 42, null);

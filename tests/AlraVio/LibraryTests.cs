@@ -64,6 +64,9 @@ namespace Tests.AlraVioLib
             Assert.Equal(100, st.Value);
             st.ScrollDelta(-500);
             Assert.Equal(0, st.Value);
+            st.Value = 50;
+            st.ControlFrameLength = 200;                         // the handle keeps the value's place
+            Assert.Equal(80, st.ScrollBarHandleOffset);
         }
 
         [Fact]
@@ -89,6 +92,10 @@ namespace Tests.AlraVioLib
             Assert.Equal(10, n.axisStepNormalized);
             Assert.Equal(-10, n.axisMinNormalized);
             Assert.Equal(70, n.axisMaxNormalized);
+
+            n = new NormalizeAxisValues(0, 600, 5, 6).CalculateNormals();     // a step of 20 resolutions
+            Assert.Equal(100, n.axisStepNormalized);
+            Assert.Equal(610, n.axisMaxNormalized);
         }
     }
 }

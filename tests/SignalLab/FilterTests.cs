@@ -169,6 +169,9 @@ namespace Tests.SignalLab
 
             Assert.Equal(4, Next(dcMean, 1), 9);
             Assert.Equal(0, Next(quarterRms, 1), 9);
+
+            Part(new BiQuadIir()).BiQuads = dc.BiQuads;     // a copy: dc keeps its own
+            Assert.Equal(4, Next(dcMean, 1), 9);
         }
 
         [Fact]
