@@ -597,13 +597,13 @@ namespace AlraVio
                 return;
 
             double span = AxisXSpan;
-            double foo = span * ZOOM_IN_FACTOR;
-            double HalopFoo = foo / 2;
+            double newSpan = span * ZOOM_IN_FACTOR;
+            double newHalfSpan = newSpan / 2;
             double halfSpan = span / 2;
             double mid = halfSpan + AxisXMin;
 
-            double newAxisXMin = mid - HalopFoo;
-            double newAxisXMax = mid + HalopFoo;
+            double newAxisXMin = mid - newHalfSpan;
+            double newAxisXMax = mid + newHalfSpan;
             if (newAxisXMin < seriesInfo.MinX()) //set it to the minimum of the series
             {
                 newAxisXMin = seriesInfo.MinX();
@@ -616,13 +616,13 @@ namespace AlraVio
 
             //for Y
             span = AxisYSpan;
-            foo = span * ZOOM_IN_FACTOR;
-            HalopFoo = foo / 2;
+            newSpan = span * ZOOM_IN_FACTOR;
+            newHalfSpan = newSpan / 2;
             halfSpan = span / 2;
             mid = halfSpan + AxisYMin;
 
-            double newAxisYMin = mid - HalopFoo;
-            double newAxisYMax = mid + HalopFoo;
+            double newAxisYMin = mid - newHalfSpan;
+            double newAxisYMax = mid + newHalfSpan;
             if (newAxisYMin < seriesInfo.MinY()) //set it to the minimum of the series
             {
                 newAxisYMin = seriesInfo.MinY();
@@ -645,14 +645,12 @@ namespace AlraVio
 
         internal void ZoomOut()
         {
-            double newzAxisSpan = AxisXSpan * ZOOM_OUT_FACTOR;
-
-            double foo = newzAxisSpan;
-            double fooHalf = foo / (double)2;
+            double newSpan = AxisXSpan * ZOOM_OUT_FACTOR;
+            double newHalfSpan = newSpan / 2;
             double middle = AxisXSpan / 2 + AxisXMin;
 
-            double newAxisXMin = middle - fooHalf;
-            double newAxisXMax = middle + fooHalf;
+            double newAxisXMin = middle - newHalfSpan;
+            double newAxisXMax = middle + newHalfSpan;
 
             if (newAxisXMin < seriesInfo.MinX()) //set it to the minimum of the series
             {
@@ -665,12 +663,12 @@ namespace AlraVio
 
 
             //for y
-            foo = AxisYSpan * ZOOM_OUT_FACTOR;
-            fooHalf = foo / (double)2;
+            newSpan = AxisYSpan * ZOOM_OUT_FACTOR;
+            newHalfSpan = newSpan / 2;
             middle = AxisYSpan / 2 + AxisYMin;
 
-            double newAxisYMin = middle - fooHalf;
-            double newAxisYMax = middle + fooHalf;
+            double newAxisYMin = middle - newHalfSpan;
+            double newAxisYMax = middle + newHalfSpan;
 
             if (newAxisYMin < seriesInfo.MinY()) //set it to the minimum of the series
             {
