@@ -139,7 +139,7 @@ namespace AlraVio
             Color parentColor = Color.White;
             if (Parent != null)
             {
-                parentColor = Color.FromArgb(255, (int)Parent.BackColor.R, (int)Parent.BackColor.G, (int)Parent.BackColor.B);
+                parentColor = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
             }
             graphics.Clear(parentColor);
 
