@@ -691,30 +691,30 @@ namespace AlraVio
                 if (msg.Msg == 0x100)
                 {
                     Console.WriteLine(msg.WParam.ToString("X") + "  " + msg.LParam.ToString("X"));
-                    if (msg.WParam.ToInt32() == 39 || msg.WParam.ToInt32() == 40)
+                    if (msg.WParam.ToInt32() == (int)Keys.Right || msg.WParam.ToInt32() == (int)Keys.Down)
                     {
                         ValueDec(SmallChange);
                         this.Invalidate();
                         return true;
                     }
-                    if (msg.WParam.ToInt32() == 37 || msg.WParam.ToInt32() == 38)
+                    if (msg.WParam.ToInt32() == (int)Keys.Left || msg.WParam.ToInt32() == (int)Keys.Up)
                     {
                         ValueInc(SmallChange);
                         this.Invalidate();
                         return true;
                     }
-                    if (msg.WParam.ToInt32() == 35 || msg.WParam.ToInt32() == 36)
+                    if (msg.WParam.ToInt32() == (int)Keys.End || msg.WParam.ToInt32() == (int)Keys.Home)
                     {
-                        if (msg.WParam.ToInt32() == 35)
+                        if (msg.WParam.ToInt32() == (int)Keys.End)
                             ValueMin();
                         else
                             ValueMax();
                         this.Invalidate();
                         return true;
                     }
-                    if (msg.WParam.ToInt32() == 33 || msg.WParam.ToInt32() == 34)
+                    if (msg.WParam.ToInt32() == (int)Keys.PageUp || msg.WParam.ToInt32() == (int)Keys.PageDown)
                     {
-                        if (msg.WParam.ToInt32() == 34)
+                        if (msg.WParam.ToInt32() == (int)Keys.PageDown)
                             ValueDec(LargeChange);
                         else
                             ValueInc(LargeChange);
