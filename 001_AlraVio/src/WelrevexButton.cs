@@ -102,6 +102,7 @@ namespace AlraVio
 			//http://msdn.microsoft.com/en-us/library/system.drawing.drawing2d.matrix.multiply.aspx
 			// cummulative - first apply matrix2, then matrix1
 			m1.Multiply(m2);//first apply m2, then m1
+			m2.Dispose();
 			return m1;
 		}
 
@@ -150,7 +151,7 @@ namespace AlraVio
 			Color clr = Color.White;
 			if (Parent != null)
 			{
-				clr = Color.FromArgb(255, clr.R, clr.G, clr.B);
+				clr = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
 			}
 			g.Clear(clr);
 			Rectangle r = ClientRectangle;
@@ -175,23 +176,24 @@ namespace AlraVio
 				shadeR1.TransformPoints(pShadeTmp);
 				shadePts[i] = new PointF(pShadeTmp[0].X, pShadeTmp[0].Y);
 			}
+			shadeR1.Dispose(); shadeR2.Dispose(); shadeR3.Dispose();
 
 			// now circle the border along the upper left
 			// translate the point to some other center (the four edges)
 			PointF[] shadeUpperLeft = new System.Collections.Generic.List<PointF>(shadePts).ToArray();
-			BuildMatrix(00, r.Left, r.Top).TransformPoints(shadeUpperLeft);
+			using (Matrix m = BuildMatrix(00, r.Left, r.Top)) m.TransformPoints(shadeUpperLeft);
 
 			// and the upper right
 			PointF[] shadeUpperRight = new System.Collections.Generic.List<PointF>(shadePts).ToArray();
-			BuildMatrix(90, r.Right, r.Top).TransformPoints(shadeUpperRight);
+			using (Matrix m = BuildMatrix(90, r.Right, r.Top)) m.TransformPoints(shadeUpperRight);
 
 			// and lower right
 			PointF[] shadeLowerRight = new System.Collections.Generic.List<PointF>(shadePts).ToArray();
-			BuildMatrix(180, r.Right, r.Bottom).TransformPoints(shadeLowerRight);
+			using (Matrix m = BuildMatrix(180, r.Right, r.Bottom)) m.TransformPoints(shadeLowerRight);
 
 			// and lower left
 			PointF[] shadeLowerLeft = new System.Collections.Generic.List<PointF>(shadePts).ToArray();
-			BuildMatrix(270, r.Left, r.Bottom).TransformPoints(shadeLowerLeft);
+			using (Matrix m = BuildMatrix(270, r.Left, r.Bottom)) m.TransformPoints(shadeLowerLeft);
 
 			// combine the: four edges into a single collection of points
 			List<PointF> pts = new System.Collections.Generic.List<PointF>();
@@ -235,6 +237,8 @@ namespace AlraVio
 				g.FillPath(br, path);
 			using(Pen brDisabled = new Pen(bdrA, 1.0f))
 				g.DrawPath(brDisabled, path);
+			path.Dispose();
+			if (smallPath != null) smallPath.Dispose();
 
 			Color txtClr = this.ForeColor;
 			if(!this.Enabled)
@@ -355,6 +359,7 @@ namespace AlraVio
 					// default near alignment inside ClientRectangle, so the boxes are relative to
 					// the control's top-left corner.
 					Region[] stringRegions = g.MeasureCharacterRanges(sb.ToString(), Font, ClientRectangle, strFormat);
+					strFormat.Dispose();
 
 					// The whole string is drawn once at the same centred origin as when there is
 					// no '&'. Only the underline is added separately.
@@ -380,6 +385,7 @@ namespace AlraVio
 					}
 					#endregion pass 2
 				}
+				layout.Dispose();
 
 				#endregion accellerator key support
 
