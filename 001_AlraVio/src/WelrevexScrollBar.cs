@@ -45,6 +45,7 @@ namespace AlraVio
 
 		// event handler setup for parent control resizes
 		private bool parentEvent = false;
+		private Control subscribedParent;
 		protected eDominateAxis dominateAxis;
 
 		private int smallChange;
@@ -76,6 +77,7 @@ namespace AlraVio
 			if(parentEvent == false) 
 			{
 				Parent.Resize +=new System.EventHandler(Parent_Resize);
+				subscribedParent = Parent;
 				parentEvent = true;
 			}
 			base.InitLayout ();
@@ -84,6 +86,13 @@ namespace AlraVio
 		private void Parent_Resize(object sender, System.EventArgs e)
 		{
 			Invalidate();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && subscribedParent != null)
+				subscribedParent.Resize -= new System.EventHandler(Parent_Resize);
+			base.Dispose(disposing);
 		}
 		#endregion
 
@@ -345,7 +354,7 @@ namespace AlraVio
 			Color backColor = Color.White;
 			if (this.Parent != null) 
 			{
-				backColor = Color.FromArgb( 255, backColor.R, backColor.G, backColor.B );
+				backColor = Color.FromArgb( 255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B );
 			}
 			graphics.Clear( backColor );
 
@@ -433,6 +442,10 @@ namespace AlraVio
 			{
 				graphics.DrawPath(borderPen, sliderPath);
 			}
+			path.Dispose();
+			sliderPath.Dispose();
+			if (shadowContainer != null)
+				shadowContainer.Dispose();
 
 
 			using(SolidBrush backBrush = new SolidBrush(Color.Red))
