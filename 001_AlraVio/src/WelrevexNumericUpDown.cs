@@ -501,6 +501,7 @@ namespace AlraVio
                 stringFormat.LineAlignment = StringAlignment.Near;
                 stringFormat.SetMeasurableCharacterRanges(characterRangeList.ToArray());
                 Region[] regionsArray = graphics.MeasureCharacterRanges(stringValue, font, textRectangle, stringFormat);
+                stringFormat.Dispose();
                 characterAttributesList.Clear();
                 for (int i = 0; i < stringValue.Length; i++)
                 {
@@ -548,6 +549,7 @@ namespace AlraVio
                     format.Alignment = StringAlignment.Near;
                     format.LineAlignment = StringAlignment.Near;
                     graphics.DrawString(stringValue, font, stringBrush, textRectangle);
+                    format.Dispose();
                 }
                 if (keyboardEditMode)
                 {
@@ -851,6 +853,7 @@ namespace AlraVio
             if (!parentEvent)
             {
                 Parent.Resize += new EventHandler(Parent_Resize);
+                subscribedParent = Parent;
                 parentEvent = true;
             }
             base.InitLayout();
@@ -860,6 +863,13 @@ namespace AlraVio
         void Parent_Resize(object sender, EventArgs e)
         {
             Invalidate();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && subscribedParent != null)
+                subscribedParent.Resize -= new EventHandler(Parent_Resize);
+            base.Dispose(disposing);
         }
 
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
@@ -1268,6 +1278,7 @@ namespace AlraVio
         int slowTimerCount;
         eTimerSpeed currentTimerSpeed;
         bool parentEvent = false;
+        Control subscribedParent;
         LineEditor lineEditor;
         #region Paint Code
         private Point RotatePoint(Point pt, Point mid, double degrees)
@@ -1416,6 +1427,7 @@ namespace AlraVio
                 graphics.DrawPath(pen, plusPath);
                 graphics.DrawPath(pen, minusPath);
             }
+            rectPath.Dispose(); plusPath.Dispose(); minusPath.Dispose();
 #endregion
             StringFormat strFormat;
 
@@ -1425,6 +1437,7 @@ namespace AlraVio
                 strFormat = new StringFormat();
                 strFormat.Alignment = StringAlignment.Near;
                 strFormat.LineAlignment = StringAlignment.Center;
+                strFormat.Dispose();
             }
             valueStringRect = Rectangle.FromLTRB(rect.Left, rect.Top, plusRect.Left, minusRect.Bottom);
             using (Pen pen = new Pen(border))
