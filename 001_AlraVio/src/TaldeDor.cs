@@ -399,7 +399,8 @@ namespace AlraVio
 
                 itemTop += itemRect.Height;
             }
-            graphics.Transform = new Matrix();
+            graphics.ResetTransform();
+            tempTransform.Dispose();
             graphics.ResetClip();
 
             int totalHeight = itemTop;
@@ -513,6 +514,7 @@ namespace AlraVio
             {
                 Invalidate();
             }
+            base.OnMouseMove(e);
         }
 
         internal void Send_MouseDown(object sender, MouseEventArgs e)
