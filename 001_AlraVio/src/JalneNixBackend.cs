@@ -406,6 +406,7 @@ namespace AlraVio
                 }
                 #endregion
             }
+            sfXaxis.Dispose();
 
             List<queueElementMajorLine> queueMajorLines = new List<queueElementMajorLine>();
 
