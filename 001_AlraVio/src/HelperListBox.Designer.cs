@@ -47,6 +47,7 @@ namespace AlraVio
         public event EventHandler SelectedIndexChanged;
         
         bool parentEvent = false;
+        Control subscribedParent;
         WelrevexComboBox parentComboBox;
         public WelrevexComboBox ComboBoxParent
         {
@@ -106,6 +107,7 @@ namespace AlraVio
             if (!parentEvent)
             {
                 Parent.Resize += Parent_Resize;
+                subscribedParent = Parent;
                 parentEvent = true;
             }
             base.InitLayout();
@@ -113,6 +115,12 @@ namespace AlraVio
         private void Parent_Resize(object sender, EventArgs e)
         {
             Invalidate();
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && subscribedParent != null)
+                subscribedParent.Resize -= Parent_Resize;
+            base.Dispose(disposing);
         }
         protected override void OnClientSizeChanged(EventArgs e)
         {
@@ -295,6 +303,7 @@ namespace AlraVio
         {
             myScrollBar.OnMouseUp(mevent);
             pressed = false;
+            base.OnMouseUp(mevent);
         }
         protected override void OnMouseDown(MouseEventArgs mevent)
         {
@@ -324,6 +333,7 @@ namespace AlraVio
                 Invalidate();
             }
             myScrollBar.OnMouseDown(mevent);
+            base.OnMouseDown(mevent);
         }
 
         void OnSelectedIndexChanged()
@@ -366,6 +376,7 @@ namespace AlraVio
             {
                 Invalidate();
             }
+            base.OnMouseMove(e);
         }
         protected void DrawControl(System.Drawing.Graphics graphics, System.Drawing.Rectangle controlRectangle)
         {
@@ -414,6 +425,7 @@ namespace AlraVio
             {
                 graphics.DrawPath(pen, graphicsPath1);
             }
+            graphicsPath1.Dispose();
 
             if (Items.Count == 0)
                 return;
@@ -456,6 +468,7 @@ namespace AlraVio
 						{
                             graphics.FillPath(bruh, path);
                         }
+                        path.Dispose();
                     }
                     else
 					{
