@@ -513,6 +513,7 @@ namespace AlraVio
                     top += bitDescHeight;
                 }
             }
+            sf.Dispose();
 
             totalHeight = top;
             scrollBar.Maximum = totalHeight;
