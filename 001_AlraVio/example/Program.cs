@@ -41,12 +41,12 @@ namespace AlraVioExample
             combo.Items.AddRange(new object[] { "kg", "lb", "g" });
             combo.SelectedIndexChanged += (s, e) => meter.UnitsText = combo.SelectedItem.ToString();
 
-            var list = new TaldeDor { Bounds = new Rectangle(10, 300, 220, 310), CheckBoxes = true };
+            var list = new ModifiableListView { Bounds = new Rectangle(10, 300, 220, 310), CheckBoxes = true };
             list.Columns.Add(new ColumnHeader { Text = "Channel", Width = 120 });
             list.Columns.Add(new ColumnHeader { Text = "Value", Width = 80 });
             list.ItemCheckBox_Clicked += (s, e) => Text = "AlraVio example: row " + e.checkIndexNumber + (e.checkedState ? " on" : " off");
 
-            var chart = new JalneNix { Bounds = new Rectangle(240, 10, 650, 250) };
+            var chart = new ChartControl { Bounds = new Rectangle(240, 10, 650, 250) };
             chart.Axis = new AxisInfo
             {
                 AxisXMin = 0, AxisXMax = 10, AxisYMin = -1.5, AxisYMax = 1.5,

@@ -70,7 +70,7 @@ namespace AlraVio
         {
             SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
             SetStyle(ControlStyles.UserPaint, true);
-            MouseWheel += TaldeDor_MouseWheel;
+            MouseWheel += ModifiableListView_MouseWheel;
             KeyPress += HelperListBox_KeyPress;
         }
 
@@ -288,7 +288,7 @@ namespace AlraVio
 
         }
 
-        private void TaldeDor_MouseWheel(object sender, MouseEventArgs e)
+        private void ModifiableListView_MouseWheel(object sender, MouseEventArgs e)
         {
             if (e.Delta < 0)
                 myScrollBar.scrollTranslation.ScrollContentUp (10);

@@ -1,8 +1,9 @@
 /*
- * Plain data holders for list entries. TaldeDorItem carries a check flag, text, index, font, color
- * and a list of TaldeDorSubItem entries. SelmeRio bundles a Graphics, an item, its bounds, index
- * and state for a drawing handler. No property validates input or raises change events, so callers
- * must keep Index and the sub-item owners consistent themselves.
+ * Plain data holders for list entries. ModifiableListViewItem carries a check flag, text, index,
+ * font, color and a list of ModifiableListViewSubItem entries. ModifiableListViewDrawEventArgs
+ * bundles a Graphics, an item, its bounds, index and state for a drawing handler. No property
+ * validates input or raises change events, so callers must keep Index and the sub-item owners
+ * consistent themselves.
  */
 using System;
 using System.Drawing;
@@ -14,7 +15,7 @@ namespace AlraVio
 {
     #region List View Item Classes
 
-    public class TaldeDorItem
+    public class ModifiableListViewItem
     {
         private bool isChecked;
         private string text;
@@ -22,7 +23,7 @@ namespace AlraVio
         /// This public field is created empty with each item, so it is not null unless replaced.
         /// Adding to it does not set the sub-item's owner.
         /// </summary>
-        public List<TaldeDorSubItem> SubItems = new List<TaldeDorSubItem>();
+        public List<ModifiableListViewSubItem> SubItems = new List<ModifiableListViewSubItem>();
         /// <summary>
         /// Stored as given; nothing here updates it when the item's position in a list changes.
         /// </summary>
@@ -33,14 +34,14 @@ namespace AlraVio
         private Font font;
         private Color foreColor;
 
-        public TaldeDorItem()
+        public ModifiableListViewItem()
         {
 
         }
         /// <summary>
         /// Only Text is set; Checked starts false and SubItems starts empty.
         /// </summary>
-        public TaldeDorItem(string text)
+        public ModifiableListViewItem(string text)
         {
             this.Text = text;
         }
@@ -69,13 +70,13 @@ namespace AlraVio
             get { return foreColor; }
             set { foreColor = value; }
         }
-        public class TaldeDorSubItem
+        public class ModifiableListViewSubItem
         {
             /// <summary>
             /// The owner is set only through the two constructors that take one, and no property
             /// exposes it.
             /// </summary>
-            private TaldeDorItem owner;
+            private ModifiableListViewItem owner;
             private Color backColor;
             private Rectangle bounds;
             private Font font;
@@ -84,20 +85,20 @@ namespace AlraVio
             private object tag;
             private string text;
 
-            public TaldeDorSubItem() { }
+            public ModifiableListViewSubItem() { }
             /// <summary>
             /// Leaves the owner null, as does the parameterless constructor.
             /// </summary>
-            public TaldeDorSubItem(string text)
+            public ModifiableListViewSubItem(string text)
             {
                 this.Text = text;
             }
-            public TaldeDorSubItem(TaldeDorItem owner, string text)
+            public ModifiableListViewSubItem(ModifiableListViewItem owner, string text)
             {
                 this.owner = owner;
                 this.Text = text;
             }
-            public TaldeDorSubItem(TaldeDorItem owner, string text, Color foreColor, Color backColor, Font font)
+            public ModifiableListViewSubItem(ModifiableListViewItem owner, string text, Color foreColor, Color backColor, Font font)
             {
                 this.owner = owner;
                 this.Text = text;
@@ -160,21 +161,21 @@ namespace AlraVio
         }
     }
     /// <summary>
-    /// Drawing state of a TaldeDor row.
+    /// Drawing state of a ModifiableListView row.
     /// </summary>
     [Flags]
-    public enum TaldeDorItemStates
+    public enum ModifiableListViewItemStates
     {
         Default = 0,
         Selected = 1
     }
     /// <summary>
-    /// Event data for drawing one sub-item of a TaldeDor row.
+    /// Event data for drawing one sub-item of a ModifiableListView row.
     /// </summary>
     public class WelrevexDrawListViewSubItemEventArgs : EventArgs
     {
-        public WelrevexDrawListViewSubItemEventArgs(Graphics graphics, Rectangle bounds, TaldeDorItem item,
-            TaldeDorItem.TaldeDorSubItem subItem, int columnIndex, int itemIndex, ColumnHeader header, ListViewItemStates itemState)
+        public WelrevexDrawListViewSubItemEventArgs(Graphics graphics, Rectangle bounds, ModifiableListViewItem item,
+            ModifiableListViewItem.ModifiableListViewSubItem subItem, int columnIndex, int itemIndex, ColumnHeader header, ListViewItemStates itemState)
         {
             this.Graphics = graphics;
             this.Bounds = bounds;
@@ -187,32 +188,32 @@ namespace AlraVio
         }
         public Graphics Graphics { get; }
         public Rectangle Bounds { get; }
-        public TaldeDorItem Item { get; }
-        public TaldeDorItem.TaldeDorSubItem SubItem { get; }
+        public ModifiableListViewItem Item { get; }
+        public ModifiableListViewItem.ModifiableListViewSubItem SubItem { get; }
         public int ColumnIndex { get; }
         public int ItemIndex { get; }
         public ColumnHeader Header { get; }
         public ListViewItemStates ItemState { get; }
     }
     /// <summary>
-    /// Event data for drawing one TaldeDorItem. Every property has a public setter, so a handler
+    /// Event data for drawing one ModifiableListViewItem. Every property has a public setter, so a handler
     /// can change the values or set DrawDefault, which starts false.
     /// </summary>
-    internal class SelmeRio : EventArgs
+    internal class ModifiableListViewDrawEventArgs : EventArgs
     {
         private Rectangle bounds;
         private bool drawDefault;
         private Graphics graphics;
-        private TaldeDorItem item;
+        private ModifiableListViewItem item;
         private int itemIndex;
-        TaldeDorItemStates state;
+        ModifiableListViewItemStates state;
 
-        public SelmeRio(
+        public ModifiableListViewDrawEventArgs(
             Graphics graphics, 
-            TaldeDorItem item,
+            ModifiableListViewItem item,
             Rectangle bounds,
             int itemIndex,
-            TaldeDorItemStates state)
+            ModifiableListViewItemStates state)
         {
             this.Graphics = graphics;
             this.Item = item;
@@ -235,7 +236,7 @@ namespace AlraVio
             get { return this.graphics; }
             set { this.graphics = value; }
         }
-        public TaldeDorItem Item
+        public ModifiableListViewItem Item
         {
             get { return this.item; }
             set { this.item = value; }
@@ -245,7 +246,7 @@ namespace AlraVio
             get { return this.itemIndex; }
             set { this.itemIndex = value; }
         }
-        public TaldeDorItemStates State
+        public ModifiableListViewItemStates State
         {
             get { return this.state; }
             set { this.state = value; }

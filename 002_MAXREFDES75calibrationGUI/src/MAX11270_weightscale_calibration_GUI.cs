@@ -909,7 +909,7 @@ namespace MAXREFDES75_calibration_GUI {
             Measuring_zero_label.AutoSize = true;
             Measuring_zero_label.Location = new System.Drawing.Point(25, 90);
             Show_Progress_Form.Controls.Add(Measuring_zero_label);
-            AlraVio.PelsaRex Progress_bar = new AlraVio.PelsaRex();
+            AlraVio.RingProgressBar Progress_bar = new AlraVio.RingProgressBar();
             Progress_bar.ProgressText = "Measuring...";
             Progress_bar.Value = 0;
             Progress_bar.Location = new Point(300, 40);
@@ -1032,7 +1032,7 @@ namespace MAXREFDES75_calibration_GUI {
             Weighting_Label.AutoSize = true;
             Weighting_Label.Location = new System.Drawing.Point(25, 90);
             Show_Progress_Form2.Controls.Add(Weighting_Label);
-            AlraVio.PelsaRex Progress_bar2 = new AlraVio.PelsaRex();
+            AlraVio.RingProgressBar Progress_bar2 = new AlraVio.RingProgressBar();
             Progress_bar2.ProgressText = "Measuring...";
             Progress_bar2.Value = 0;
             Progress_bar2.Location = new Point(300, 40);

@@ -9,9 +9,9 @@ namespace Tests.AlraVioLib
     public class ChartTests
     {
         // A chart showing x 0..10 of a sine over x 0..100, y -0.5..0.5 of -1..1: both scroll bars show.
-        static JalneNix Chart(out Series series)
+        static ChartControl Chart(out Series series)
         {
-            var chart = new JalneNix { Size = new Size(400, 300) };
+            var chart = new ChartControl { Size = new Size(400, 300) };
             chart.Axis = new AxisInfo
             {
                 AxisXMin = 0, AxisXMax = 10, AxisYMin = -0.5, AxisYMax = 0.5, Title = "", XAxis_Label = "", YAxis_Label = "",

@@ -12,7 +12,7 @@ namespace Tests.AlraVioLib
         [Fact]
         public void ListViewDrawsSubItemsAndReportsTheClickedCheckBoxRow()
         {
-            var list = new TaldeDor { Size = new Size(200, 400), CheckBoxes = true };
+            var list = new ModifiableListView { Size = new Size(200, 400), CheckBoxes = true };
             list.Columns.Add(new ColumnHeader { Text = "Name", Width = 60 });
             list.Columns.Add(new ColumnHeader { Text = "Value", Width = 60 });
             var drawn = new List<WelrevexDrawListViewSubItemEventArgs>();
@@ -20,7 +20,7 @@ namespace Tests.AlraVioLib
             Ui.Render(list);
             Assert.Equal(new[] { "0", "1", "2", "3" }, drawn.Take(4).Select(d => d.SubItem.Text));
 
-            var clicks = new List<TaldeDor.CheckBoxClickedArg>();
+            var clicks = new List<ModifiableListView.CheckBoxClickedArg>();
             list.ItemCheckBox_Clicked += (s, e) => clicks.Add(e);
             var row3 = drawn[3].Bounds;
             Ui.Call(list, "OnMouseDown", Ui.Mouse(5, row3.Y + row3.Height / 2));

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace AlraVio
 {
    [ToolboxBitmap(typeof(CheckBox))]
-   internal class TeldaRo : CheckBox
+   internal class ListItemCheckBox : CheckBox
    {
       /// <summary>
       /// Set on mouse down or Space down and cleared on mouse up or key up; a Space press also
@@ -19,7 +19,7 @@ namespace AlraVio
       /// </summary>
       private bool pressed = false;
 
-      public TeldaRo()
+      public ListItemCheckBox()
       {
       }
 
@@ -133,7 +133,7 @@ namespace AlraVio
       {
          this.SuspendLayout();
          // 
-         // TeldaRo
+         // ListItemCheckBox
          // 
          this.Font = new System.Drawing.Font("Arial", 7.0F);
          this.ResumeLayout(false);

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace AlraVio
 {
-    public class TaldeDor : UserControl
+    public class ModifiableListView : UserControl
     {
         float textXPadding = 5;
         float textYPadding = 5;
@@ -32,7 +32,7 @@ namespace AlraVio
         private class CheckBoxDetails
         {
             public Rectangle rect;
-            public TaldeDorItem listViewItem;
+            public ModifiableListViewItem listViewItem;
 
             public CheckBoxDetails()
             {
@@ -41,7 +41,7 @@ namespace AlraVio
 
         bool pressed = false;
 
-        public List<TaldeDorItem> Items = new List<TaldeDorItem>();
+        public List<ModifiableListViewItem> Items = new List<ModifiableListViewItem>();
         public List<ColumnHeader> Columns = new List<ColumnHeader>();
 
         private List<CheckBoxDetails> checkBoxDetails = new List<CheckBoxDetails>();
@@ -188,17 +188,17 @@ namespace AlraVio
             set { _checkBoxes = value; }
         }
 
-        public TaldeDor()
+        public ModifiableListView()
         {
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
 
             Items.Clear();
             for (int i = 0; i < 20; i++)
             {
-                TaldeDorItem item = new TaldeDorItem("Item " + i.ToString());
+                ModifiableListViewItem item = new ModifiableListViewItem("Item " + i.ToString());
                 item.Checked = true;
 
-                TaldeDorItem.TaldeDorSubItem subItem = new TaldeDorItem.TaldeDorSubItem();
+                ModifiableListViewItem.ModifiableListViewSubItem subItem = new ModifiableListViewItem.ModifiableListViewSubItem();
                 subItem.Text = i.ToString();
                 item.SubItems.Add(subItem);
 
@@ -367,11 +367,11 @@ namespace AlraVio
                 cbDetails.rect = itemBounds;
                 checkBoxDetails.Add(cbDetails);
 
-                SelmeRio e =
-                    new SelmeRio(
-                        graphics, Items[i], itemBounds, i, TaldeDorItemStates.Default);
+                ModifiableListViewDrawEventArgs e =
+                    new ModifiableListViewDrawEventArgs(
+                        graphics, Items[i], itemBounds, i, ModifiableListViewItemStates.Default);
 
-                TaldeDor_DrawItem(this, e);
+                ModifiableListView_DrawItem(this, e);
 
 
                 xOffset = 0;
@@ -392,7 +392,7 @@ namespace AlraVio
                     {
                         CustomDrawSubItem(e2, EventArgs.Empty);
                     }
-                    else TaldeDor_DrawSubItem(this, e2);
+                    else ModifiableListView_DrawSubItem(this, e2);
                     subItemIndex++;
                 }
 
@@ -443,7 +443,7 @@ namespace AlraVio
             }
         }
 
-        private void TaldeDor_DrawItem(object sender, SelmeRio e)
+        private void ModifiableListView_DrawItem(object sender, ModifiableListViewDrawEventArgs e)
         {
             using (Pen gridLinePen = new Pen(Color.FromArgb(240, 240, 240)))
             {
@@ -451,7 +451,7 @@ namespace AlraVio
             }
             if (CheckBoxes)
             {
-                TeldaRo checkBoxDrawer = new TeldaRo();
+                ListItemCheckBox checkBoxDrawer = new ListItemCheckBox();
                 Rectangle smallBounds = Rectangle.FromLTRB(e.Bounds.Left + 2, e.Bounds.Top + 2, e.Bounds.Right, e.Bounds.Bottom);
 
                 checkBoxDrawer.DrawCheckBox(e.Graphics, e.Item.Text, Font, smallBounds, true, e.Item.Checked);
@@ -459,7 +459,7 @@ namespace AlraVio
             }
             else
             {
-                if ((e.State & TaldeDorItemStates.Selected) == TaldeDorItemStates.Selected)
+                if ((e.State & ModifiableListViewItemStates.Selected) == ModifiableListViewItemStates.Selected)
                 {
                     Rectangle bounds = new Rectangle(e.Bounds.Left + 4, e.Bounds.Top,
                         TextRenderer.MeasureText(e.Item.Text, e.Item.Font).Width, e.Bounds.Height);
@@ -478,7 +478,7 @@ namespace AlraVio
             }
         }
 
-        private void TaldeDor_DrawSubItem(object sender, WelrevexDrawListViewSubItemEventArgs e)
+        private void ModifiableListView_DrawSubItem(object sender, WelrevexDrawListViewSubItemEventArgs e)
         {
             using (Pen gridLinePen = new Pen(Color.FromArgb(240, 240, 240)))
             {

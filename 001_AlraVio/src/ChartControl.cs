@@ -10,8 +10,8 @@ using System.Windows.Forms.Design;
 
 namespace AlraVio
 {
-	[Designer(typeof(JalneNixDesigner))]
-	public class JalneNix : System.Windows.Forms.Control
+	[Designer(typeof(ChartControlDesigner))]
+	public class ChartControl : System.Windows.Forms.Control
 	{
 		#region Constants
 		private const int MIN_WIDTH = 170;
@@ -43,21 +43,21 @@ namespace AlraVio
 		public delegate void PreDrawOverlayEventHandler(object sender, System.EventArgs e);
 		public void RegisterPreDrawOverlay(PreDrawOverlayEventHandler handler) 
 		{
-			jalneNixBackend.PreDrawOverlay = handler;
+			chartBackend.PreDrawOverlay = handler;
 		}
 		#endregion
 
 		private System.ComponentModel.IContainer components = null;
 
-		private JalneNixBackend jalneNixBackend;
-		public JalneNix()
+		private ChartBackend chartBackend;
+		public ChartControl()
 		{
 			InitializeComponent();
 
 			// This turns off the control's background so all of the drawing is done manually
 			SetStyle(ControlStyles.UserPaint|ControlStyles.OptimizedDoubleBuffer,true);
 
-			jalneNixBackend = new JalneNixBackend();
+			chartBackend = new ChartBackend();
 		}
 		#region Properties
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -66,37 +66,37 @@ namespace AlraVio
 		{
 			get 
 			{
-				return jalneNixBackend.Overlays;
+				return chartBackend.Overlays;
 			}	
 			set 
 			{ 
-				jalneNixBackend.Overlays = value;
+				chartBackend.Overlays = value;
 			}}
 
 		#endregion
 		#region Mouse and Keyboard events - ranges does not allow for input to be taken locally
 
-		private void JalneNix_KeyPress(object sender , KeyPressEventArgs e)
+		private void ChartControl_KeyPress(object sender , KeyPressEventArgs e)
 		{
 		}
 		#endregion
 		
 		public void SetSeries(Series series)
 		{
-			this.jalneNixBackend.Series = series;
+			this.chartBackend.Series = series;
 		}
 		public Series GetSeries()
 		{
-			return this.jalneNixBackend.Series;
+			return this.chartBackend.Series;
 		}
 
 		public List<Series> GetSeriesList()
 		{
-			return this.jalneNixBackend.SeriesList;
+			return this.chartBackend.SeriesList;
 		}
 		public void SetSeriesList(List<Series> list)
 		{
-			this.jalneNixBackend.SeriesList = list;
+			this.chartBackend.SeriesList = list;
 		}
 		
 
@@ -112,23 +112,23 @@ namespace AlraVio
 					e.Graphics.DrawRectangle(redPen,rect);
 				}
 			}
-			jalneNixBackend.Draw(e.Graphics, ClientRectangle);
+			chartBackend.Draw(e.Graphics, ClientRectangle);
 		}
 		
 		protected override void OnMouseUp(MouseEventArgs mevent)
 		{
-			jalneNixBackend.OnMouseUp(mevent);
+			chartBackend.OnMouseUp(mevent);
 			base.OnMouseUp (mevent);
 		}
 		protected override void OnMouseDown(MouseEventArgs mevent)
 		{
 			Focus();
-			jalneNixBackend.OnMouseDown(mevent);
+			chartBackend.OnMouseDown(mevent);
 			base.OnMouseDown (mevent);
 		}
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
-			bool isRedrawRequired = jalneNixBackend.OnMouseMove(e);
+			bool isRedrawRequired = chartBackend.OnMouseMove(e);
 			if (isRedrawRequired) Invalidate();
 
 			base.OnMouseMove (e);
@@ -141,13 +141,13 @@ namespace AlraVio
 		{
 			if (e.KeyChar == '-')
 			{
-                jalneNixBackend.ZoomOut();
+                chartBackend.ZoomOut();
 				Invalidate();
 			}
 
 			if (e.KeyChar == '+' || e.KeyChar == '=')
 			{
-                jalneNixBackend.ZoomIn();
+                chartBackend.ZoomIn();
 				Invalidate();
 			}
 			
@@ -158,12 +158,12 @@ namespace AlraVio
 		
 		public void ScrollToEnd()
 		{
-			jalneNixBackend.ScrollToEnd(this.jalneNixBackend.Series);	
+			chartBackend.ScrollToEnd(this.chartBackend.Series);	
 		}
 		
 		public void ClearSeries()
 		{
-            jalneNixBackend.ClearSeries();
+            chartBackend.ClearSeries();
             Invalidate();
 		}
 		#endregion	
@@ -176,11 +176,11 @@ namespace AlraVio
 		{
 			get
 			{
-				return jalneNixBackend.PadOffsetForAxisTop;
+				return chartBackend.PadOffsetForAxisTop;
 			}
 			set
 			{
-				jalneNixBackend.PadOffsetForAxisTop=value;
+				chartBackend.PadOffsetForAxisTop=value;
 			}
 		}
 
@@ -192,11 +192,11 @@ namespace AlraVio
 		{
 			get
 			{
-				return jalneNixBackend.PadOffsetForAxisBottom;
+				return chartBackend.PadOffsetForAxisBottom;
 			}
 			set
 			{
-				jalneNixBackend.PadOffsetForAxisBottom=value;
+				chartBackend.PadOffsetForAxisBottom=value;
 			}
 		}
 		/// <summary>
@@ -207,11 +207,11 @@ namespace AlraVio
 		{
 			get
 			{
-				return jalneNixBackend.PadOffsetForAxisLeft;
+				return chartBackend.PadOffsetForAxisLeft;
 			}
 			set
 			{
-				jalneNixBackend.PadOffsetForAxisLeft = value;
+				chartBackend.PadOffsetForAxisLeft = value;
 			}
 		}
 		/// <summary>
@@ -222,11 +222,11 @@ namespace AlraVio
 		{
 			get
 			{
-				return jalneNixBackend.PadOffsetForAxisRight;
+				return chartBackend.PadOffsetForAxisRight;
 			}
 			set
 			{
-				jalneNixBackend.PadOffsetForAxisRight = value;
+				chartBackend.PadOffsetForAxisRight = value;
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace AlraVio
 		/// </summary>
 		public Rectangle GetGraphArea()
 		{
-			return jalneNixBackend.GetGraphArea(this.ClientRectangle);
+			return chartBackend.GetGraphArea(this.ClientRectangle);
 		}
 		#endregion
 
@@ -249,11 +249,11 @@ namespace AlraVio
 		{
 			get
 			{
-				return jalneNixBackend.Axis;
+				return chartBackend.Axis;
 			}
 			set
 			{
-				jalneNixBackend.Axis = value;
+				chartBackend.Axis = value;
 			}
 		}
 		#endregion
@@ -284,7 +284,7 @@ namespace AlraVio
 	/// <summary>
 	/// This provides a custom designer for the custom graph object. 
 	/// </summary>
-	public class JalneNixDesigner :  ParentControlDesigner
+	public class ChartControlDesigner :  ParentControlDesigner
 	{
 		public override SelectionRules SelectionRules
 		{

@@ -7,7 +7,7 @@ using AlraVio;
 
 namespace AlraVio
 {
-    public class JalneNixBackend
+    public class ChartBackend
     {
         #region private data members
         private Series _series;
@@ -30,7 +30,7 @@ namespace AlraVio
         #endregion
 
         #region constructor
-        public JalneNixBackend()
+        public ChartBackend()
         {
             Overlays = new List<Overlay>();
             SeriesList = new List<Series>();
@@ -751,7 +751,7 @@ namespace AlraVio
         public List<Overlay> Overlays { get; set; }
 
 
-        public JalneNix.PreDrawOverlayEventHandler PreDrawOverlay { get; set; }
+        public ChartControl.PreDrawOverlayEventHandler PreDrawOverlay { get; set; }
 
         public List<Series> SeriesList
         {

@@ -16,7 +16,7 @@ using System.ComponentModel;
 namespace AlraVio
 {
     [ToolboxBitmap(typeof(ProgressBar))]
-    public class PelsaRex : Control
+    public class RingProgressBar : Control
     {
         public enum eColor
         {
@@ -81,7 +81,7 @@ namespace AlraVio
         Matrix cachedTransformMatrix = new Matrix();
         #endregion
 
-        public PelsaRex()
+        public RingProgressBar()
         {
             // UserPaint with OptimizedDoubleBuffer makes OnPaint the only source of drawing and
             // composes it off-screen before showing it, which avoids flicker on frequent Value
@@ -470,7 +470,7 @@ namespace AlraVio
         {
             this.SuspendLayout();
             // 
-            // PelsaRex
+            // RingProgressBar
             // 
             this.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ResumeLayout(false);
