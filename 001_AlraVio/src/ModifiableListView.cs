@@ -1,267 +1,565 @@
-/*
- * Plain data holders for list entries. TaldeDorItem carries a check flag, text, index, font, color
- * and a list of TaldeDorSubItem entries. SelmeRio bundles a Graphics, an item, its bounds, index
- * and state for a drawing handler. No property validates input or raises change events, so callers
- * must keep Index and the sub-item owners consistent themselves.
- */
 using System;
-using System.Drawing;
-using System.ComponentModel;
-using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+
 
 namespace AlraVio
 {
-    #region List View Item Classes
-
-    public class TaldeDorItem
+    public class ModifiableListView : UserControl
     {
-        private bool isChecked;
-        private string text;
-        /// <summary>
-        /// This public field is created empty with each item, so it is not null unless replaced.
-        /// Adding to it does not set the sub-item's owner.
-        /// </summary>
-        public List<TaldeDorSubItem> SubItems = new List<TaldeDorSubItem>();
-        /// <summary>
-        /// Stored as given; nothing here updates it when the item's position in a list changes.
-        /// </summary>
-        private int index;
-        /// <summary>
-        /// Font stays null and ForeColor stays Color.Empty until assigned.
-        /// </summary>
-        private Font font;
-        private Color foreColor;
+        float textXPadding = 5;
+        float textYPadding = 5;
 
-        public TaldeDorItem()
+        Rectangle controlRectangleFromHost;
+        public EventHandler InvalidateHost;
+        public EventHandler CustomDrawSubItem;
+
+
+        public event _ItemCheckBox_Clicked ItemCheckBox_Clicked = null;
+
+        public delegate void _ItemCheckBox_Clicked(object sender, CheckBoxClickedArg args);
+
+
+        public class CheckBoxClickedArg : EventArgs
+        {
+            public int checkIndexNumber;
+            public bool checkedState;
+        }
+
+        private class CheckBoxDetails
+        {
+            public Rectangle rect;
+            public ModifiableListViewItem listViewItem;
+
+            public CheckBoxDetails()
+            {
+            }
+        }
+
+        bool pressed = false;
+
+        public List<ModifiableListViewItem> Items = new List<ModifiableListViewItem>();
+        public List<ColumnHeader> Columns = new List<ColumnHeader>();
+
+        private List<CheckBoxDetails> checkBoxDetails = new List<CheckBoxDetails>();
+
+        MyScrollBar myScrollBar = new MyScrollBar(MyScrollBar.eLocation.eRight);
+
+        bool _checkBoxes;
+
+        private class MyScrollBar
+        {
+            bool visible;
+
+            const int scrollBarWidth = 7;
+            Rectangle clientRectangle;
+            Rectangle scrollBarRectangle;
+            Rectangle handleRectangle;
+            Point mouseDeltaPoint;
+
+            bool pressed = false;
+
+            public eLocation location;
+            public ScrollTranslation2 scrollTranslation = new ScrollTranslation2();
+
+            public MyScrollBar(eLocation location) : base()
+            {
+                this.location = location;
+            }
+
+            public enum eLocation
+            {
+                eTop, eBottom, eLeft, eRight
+            }
+
+            public void SizeScrollBarHandleNode(Rectangle windowRect, Rectangle contentRect)
+            {
+                int relocateScrollBarNodeHandleLength = 7;
+
+                if (contentRect.Size == Size.Empty)
+                {
+                    handleRectangle = new Rectangle(0, 0, relocateScrollBarNodeHandleLength, relocateScrollBarNodeHandleLength);
+                    return;
+                }
+                scrollTranslation.SetParameters(contentRect.Height, windowRect.Height, windowRect.Height);
+                visible = scrollTranslation.IsScrollNeeded();
+
+                int x = 0, y = 0, width = 0, height = 0;
+
+                switch (location)
+                {
+                    case eLocation.eRight:
+                        x = scrollBarRectangle.X;
+                        y = scrollTranslation.ScrollBarHandleOffset;
+                        width = relocateScrollBarNodeHandleLength;
+                        height = scrollTranslation.ScrollBarHandleLength;
+
+                        break;
+                    default:
+                        throw new Exception("tbd");
+                }
+                handleRectangle = new Rectangle(x, y, width, height);
+            }
+
+            private void DrawScrollBarHandle(Graphics graphics, Rectangle controlRectangle)
+            {
+                using (SolidBrush brush = new SolidBrush(Color.DarkGray))
+                {
+                    graphics.FillRectangle(brush, handleRectangle);
+                }
+            }
+
+            private void DrawFrame(Graphics graphics, Rectangle controlRectangle)
+            {
+                using (SolidBrush brush = new SolidBrush(Color.LightGray))
+                {
+                    graphics.FillRectangle(brush, scrollBarRectangle);
+                }
+            }
+
+            public void Draw(Graphics graphics, Rectangle controlRectangle)
+            {
+                if (!visible) return;
+
+                DrawFrame(graphics, controlRectangle);
+
+                DrawScrollBarHandle(graphics, controlRectangle);
+            }
+
+            public void Resize(Rectangle clientRectangle)
+            {
+                this.clientRectangle = clientRectangle;
+
+                int left = 0, right = 0, top = 0, bottom = 0;
+                switch (location)
+                {
+                    case eLocation.eRight:
+                        left = clientRectangle.Right - scrollBarWidth;
+                        right = clientRectangle.Right;
+                        top = clientRectangle.Top;
+                        bottom = clientRectangle.Bottom;
+                        break;
+                    default:
+                        throw new Exception("tbd");
+                }
+                scrollBarRectangle = Rectangle.FromLTRB(left, top, right, bottom);
+            }
+
+            internal void OnMouseUp(MouseEventArgs mevent)
+            {
+                pressed = false;
+            }
+
+            internal void OnMouseDown(MouseEventArgs mevent)
+            {
+                if (handleRectangle.Contains(mevent.Location))
+                {
+                    pressed = true;
+                    mouseDeltaPoint = mevent.Location;
+                }
+            }
+
+            internal bool OnMouseMove(MouseEventArgs e)
+            {
+                bool consumed = false;
+                if (pressed)
+                {
+                    if ((e.Location.Y > handleRectangle.Top) && (e.Location.Y < handleRectangle.Bottom))
+                    {
+                        int deltaX = e.Location.X - mouseDeltaPoint.X;
+                        int deltaY = e.Location.Y - mouseDeltaPoint.Y;
+
+                        mouseDeltaPoint = e.Location;
+
+                        scrollTranslation.ScrollDelta(deltaY);
+                        consumed = true;
+                    }
+                }
+                return consumed;
+            }
+        }
+
+        public bool CheckBoxes
+        {
+            get { return _checkBoxes; }
+            set { _checkBoxes = value; }
+        }
+
+        public ModifiableListView()
+        {
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+
+            Items.Clear();
+            for (int i = 0; i < 20; i++)
+            {
+                ModifiableListViewItem item = new ModifiableListViewItem("Item " + i.ToString());
+                item.Checked = true;
+
+                ModifiableListViewItem.ModifiableListViewSubItem subItem = new ModifiableListViewItem.ModifiableListViewSubItem();
+                subItem.Text = i.ToString();
+                item.SubItems.Add(subItem);
+
+                Items.Add(item);
+
+            }
+            this.MouseWheel += OnMouseWheel;
+        }
+
+        public void Clear()
+        {
+            Columns.Clear();
+            Items.Clear();
+        }
+
+        void OnMouseWheel(object sender, MouseEventArgs e)
+        {
+            if (e.Delta < 0) //shrink
+            {
+                myScrollBar.scrollTranslation.ScrollContentUp(10);
+            }
+            else myScrollBar.scrollTranslation.ScrollContentDown(10);
+            myScrollBar.scrollTranslation.ConsoleDebug();
+            Invalidate();
+        }
+
+
+        private void OnMouseUp(object sender, MouseEventArgs e)
+        {
+            pressed = false;
+        }
+
+        public void Resize(Rectangle controlRectangle)
+        {
+            controlRectangleFromHost = controlRectangle;
+             myScrollBar.Resize(controlRectangleFromHost);
+         }
+
+        protected override void OnClientSizeChanged(EventArgs e)
+        {
+            myScrollBar.Resize(ClientRectangle);
+            base.OnClientSizeChanged(e);
+        }
+
+        public void Paint(Graphics graphics)
+        {
+            DrawControl(graphics, controlRectangleFromHost);
+        }
+
+        public bool OutlineFrame { get; set; }
+        public bool OutlineHeaders { get; set; }
+        public bool ColumnGrid { get; set; }
+
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            Graphics g = pevent.Graphics;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            Color bkColor = Color.White;
+            g.Clear(bkColor);
+            DrawControl(g, ClientRectangle);
+        }
+
+        private void DrawMosaic(Graphics graphics, Rectangle rect)
         {
 
-        }
-        /// <summary>
-        /// Only Text is set; Checked starts false and SubItems starts empty.
-        /// </summary>
-        public TaldeDorItem(string text)
-        {
-            this.Text = text;
-        }
-        public bool Checked
-        {
-            get { return isChecked; }
-            set { isChecked = value; }
-        }
-        public string Text
-        {
-            get { return text; }
-            set { text = value; }
-        }
-        public int Index
-        {
-            get { return index; }
-            set { index = value; }
-        }
-        public Font Font
-        {
-            get { return font; }
-            set { font = value; }
-        }
-        public Color ForeColor
-        {
-            get { return foreColor; }
-            set { foreColor = value; }
-        }
-        public class TaldeDorSubItem
-        {
-            /// <summary>
-            /// The owner is set only through the two constructors that take one, and no property
-            /// exposes it.
-            /// </summary>
-            private TaldeDorItem owner;
-            private Color backColor;
-            private Rectangle bounds;
-            private Font font;
-            private Color foreColor;
-            private string name;
-            private object tag;
-            private string text;
 
-            public TaldeDorSubItem() { }
-            /// <summary>
-            /// Leaves the owner null, as does the parameterless constructor.
-            /// </summary>
-            public TaldeDorSubItem(string text)
+            int width = 0;
+            int height = 0;
+
+            if (!(rect.Width >= rect.Height))
             {
-                this.Text = text;
+                width = rect.Width / 10;
+                height = width;
             }
-            public TaldeDorSubItem(TaldeDorItem owner, string text)
+            else
             {
-                this.owner = owner;
-                this.Text = text;
+                height = rect.Height / 10;
+                width = height;
             }
-            public TaldeDorSubItem(TaldeDorItem owner, string text, Color foreColor, Color backColor, Font font)
+            if (width < 10)
             {
-                this.owner = owner;
-                this.Text = text;
-                this.BackColor = backColor;
-                this.Font = font;
-                this.ForeColor = foreColor;
+                width = height = 10;
             }
-            public Color BackColor
+
+            Color color;
+
+            Random r = new Random();
+            Rectangle rRect = new Rectangle(); 
+            for (int x = 0; x < rect.Width; x += width)
             {
-                get { return this.backColor; }
-                set { this.backColor = value; }
+                for (int y = 0; y < rect.Height; y += height)
+                {
+                    int cc = r.Next(255);
+                    color = Color.FromArgb(cc, cc, cc);
+
+                    rRect.X = x;
+                    rRect.Y = y;
+                    rRect.Width = width;
+                    rRect.Height = height;
+
+                    using (SolidBrush sb = new SolidBrush(color))
+                    {
+                        graphics.FillRectangle(sb, rRect);
+                    }
+                }
             }
-            /// <summary>
-            /// Browsable(false) keeps Bounds out of the designer's property grid; the value is
-            /// whatever a caller stores.
-            /// </summary>
-            [Browsable(false)]
-            public Rectangle Bounds
+        }
+
+        protected void DrawControl(Graphics graphics, Rectangle controlRectangle)
+        {
+            int left = controlRectangle.Left;
+            int right = controlRectangle.Right;
+            int top = controlRectangle.Top;
+            int bottom = controlRectangle.Bottom;
+
+
+            int xOffset = 0;
+
+            checkBoxDetails.Clear();
+
+            List<Rectangle> rectList = new List<Rectangle>();
+
+            for (int k = 0; k < Columns.Count; k++)
             {
-                get { return this.bounds; }
-                set { this.bounds = value; }
+                ColumnHeader kHead = Columns[k];
+                SizeF kSize = graphics.MeasureString(kHead.Text, Font);
+                int headWidth = kHead.Width == -2 ? (int)kSize.Width : kHead.Width;
+                Rectangle bounds = new Rectangle(left + xOffset, top, (int)(headWidth + textXPadding), (int)(kSize.Height + textYPadding));
+                rectList.Add(bounds);
+                DrawListViewColumnHeaderEventArgs e = new DrawListViewColumnHeaderEventArgs(graphics, bounds, k, kHead, ListViewItemStates.Default, Color.Blue, Color.Red, Font);
+                listView1_DrawColumnHeader(this, e);
+                xOffset += bounds.Width;
             }
-            /// <summary>
-            /// Localizable(true) lets the designer store Font, Name and Text per culture in
-            /// resources.
-            /// </summary>
-            [Localizable(true)]
-            public Font Font
+            if (rectList.Count == 0) return;
+
+
+
+
+            Rectangle itemClip = Rectangle.FromLTRB(left, top + rectList[0].Height, right, bottom);
+
+            Region clip = new Region(itemClip);
+
+            graphics.Clip = clip;
+
+            Matrix tempTransform = new Matrix();
+            tempTransform.Translate(0, myScrollBar.scrollTranslation.WindowTranslation);
+            graphics.Transform = tempTransform;
+
+            // item sections
+
+            if (rectList.Count == 0) return;
+
+            int itemTop = rectList[0].Height;
+            int indexr = 0;
+            for (int i = 0; i < Items.Count; i++)
             {
-                get { return this.font; }
-                set { this.font = value; }
+                xOffset = 0;
+                indexr = 0;
+                SizeF itemSize = graphics.MeasureString(Items[i].Text, Font);
+                Rectangle itemRect = rectList[indexr++];
+                Rectangle itemBounds = new Rectangle(itemRect.X, top + itemTop, itemRect.Width, itemRect.Height);
+                xOffset += itemBounds.Width;
+
+                CheckBoxDetails cbDetails = new CheckBoxDetails();
+                cbDetails.listViewItem = Items[i];
+                cbDetails.rect = itemBounds;
+                checkBoxDetails.Add(cbDetails);
+
+                ModifiableListViewDrawEventArgs e =
+                    new ModifiableListViewDrawEventArgs(
+                        graphics, Items[i], itemBounds, i, ModifiableListViewItemStates.Default);
+
+                ModifiableListView_DrawItem(this, e);
+
+
+                xOffset = 0;
+                int subItemIndex = 1;
+                for (int j = 0; j < Items[i].SubItems.Count; j++)
+                {
+                    Rectangle subItemRect = rectList[indexr++];
+                    Rectangle subItemBounds = new Rectangle(subItemRect.X, top + itemTop, subItemRect.Width, subItemRect.Height);
+
+                    WelrevexDrawListViewSubItemEventArgs e2 = new WelrevexDrawListViewSubItemEventArgs(
+                        graphics,
+                        subItemBounds,
+                        Items[i], Items[i].SubItems[j],
+                        subItemIndex, i, Columns[0],
+                        ListViewItemStates.Default);
+
+                    if (CustomDrawSubItem != null)
+                    {
+                        CustomDrawSubItem(e2, EventArgs.Empty);
+                    }
+                    else ModifiableListView_DrawSubItem(this, e2);
+                    subItemIndex++;
+                }
+
+
+                itemTop += itemRect.Height;
             }
-            public Color ForeColor
+            graphics.ResetTransform();
+            tempTransform.Dispose();
+            graphics.ResetClip();
+
+            int totalHeight = itemTop;
+            Rectangle contentRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width, totalHeight);
+            myScrollBar.SizeScrollBarHandleNode(ClientRectangle, contentRect);
+            myScrollBar.Draw(graphics, ClientRectangle);
+
+            if (OutlineFrame)
             {
-                get { return this.foreColor; }
-                set { this.foreColor = value; }
+                using (Pen pen = new Pen(Color.LightGray, 1))
+                {
+                    graphics.DrawRectangle(pen, controlRectangle);
+                }
             }
-            [Localizable(true)]
-            public string Name
+        }
+
+        private void listView1_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
+        {
+            using (StringFormat format = new StringFormat())
             {
-                get { return this.name; }
-                set { this.name = value; }
+                switch (e.Header.TextAlign)
+                {
+                    case HorizontalAlignment.Center:
+                        format.Alignment = StringAlignment.Center;
+                        break;
+                    case HorizontalAlignment.Right:
+                        format.Alignment = StringAlignment.Far;
+                        break;
+                }
+                Color startColor = Color.FromArgb(255, 255, 255);
+                Color endColor = Color.FromArgb(235, 235, 235);
+
+                using (LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, startColor, endColor, 90))
+                {
+                    e.Graphics.FillRectangle(brush, e.Bounds);
+                }
+                
+                e.Graphics.DrawString(e.Header.Text, Font, Brushes.Black, e.Bounds, format);
+                     
             }
-            /// <summary>
-            /// The StringConverter lets the designer edit Tag as text, while code can store any
-            /// object.
-            /// </summary>
-            [Localizable(false), Bindable(true), DefaultValue(""), TypeConverter(typeof(StringConverter))]
-            public object Tag
+        }
+
+        private void ModifiableListView_DrawItem(object sender, ModifiableListViewDrawEventArgs e)
+        {
+            using (Pen gridLinePen = new Pen(Color.FromArgb(240, 240, 240)))
             {
-                get { return this.tag; }
-                set { this.tag = value; }
+                e.Graphics.DrawRectangle(gridLinePen, e.Bounds);
             }
-            [Localizable(true)]
-            public string Text
+            if (CheckBoxes)
             {
-                get { return this.text; }
-                set { this.text = value; }
+                ListItemCheckBox checkBoxDrawer = new ListItemCheckBox();
+                Rectangle smallBounds = Rectangle.FromLTRB(e.Bounds.Left + 2, e.Bounds.Top + 2, e.Bounds.Right, e.Bounds.Bottom);
+
+                checkBoxDrawer.DrawCheckBox(e.Graphics, e.Item.Text, Font, smallBounds, true, e.Item.Checked);
+                 
             }
+            else
+            {
+                if ((e.State & ModifiableListViewItemStates.Selected) == ModifiableListViewItemStates.Selected)
+                {
+                    Rectangle bounds = new Rectangle(e.Bounds.Left + 4, e.Bounds.Top,
+                        TextRenderer.MeasureText(e.Item.Text, e.Item.Font).Width, e.Bounds.Height);
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
+                    e.Item.ForeColor = SystemColors.HighlightText;
+                }
+                else
+                {
+                    e.Item.ForeColor = SystemColors.WindowText;
+                }
+                using (StringFormat format = new StringFormat())
+                {
+                    format.Alignment = StringAlignment.Center;
+                    e.Graphics.DrawString(e.Item.Text, Font, Brushes.Black, e.Bounds, format);
+                }
+            }
+        }
+
+        private void ModifiableListView_DrawSubItem(object sender, WelrevexDrawListViewSubItemEventArgs e)
+        {
+            using (Pen gridLinePen = new Pen(Color.FromArgb(240, 240, 240)))
+            {
+                e.Graphics.DrawRectangle(gridLinePen, e.Bounds);
+            }
+            e.Graphics.DrawString(e.SubItem.Text, Font, Brushes.Black, e.Bounds);
+        }
+        
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.Font = new System.Drawing.Font("Arial", 7f);
+            this.ResumeLayout(false);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs mevent)
+        {
+            myScrollBar.OnMouseUp(mevent);
+            base.OnMouseUp(mevent);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs mevent)
+        {
+            pressed = true;
+            Send_MouseDown(this, mevent);
+            base.OnMouseDown(mevent);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            Send_MouseMove(this, e);
+            if (myScrollBar.OnMouseMove(e))
+            {
+                Invalidate();
+            }
+            base.OnMouseMove(e);
+        }
+
+        internal void Send_MouseDown(object sender, MouseEventArgs e)
+        {
+            myScrollBar.OnMouseDown(e);
+
+            foreach (CheckBoxDetails rect in checkBoxDetails)
+            {
+                Rectangle r = new Rectangle(rect.rect.X, rect.rect.Y, rect.rect.Width, rect.rect.Height);
+                r.Offset(0, myScrollBar.scrollTranslation.WindowTranslation);
+                if (r.Contains(e.Location))
+                {
+                    rect.listViewItem.Checked = !rect.listViewItem.Checked;
+                    if (InvalidateHost != null)
+                    {
+                        InvalidateHost(null, EventArgs.Empty);
+                    }
+                    else
+                    {
+                        Invalidate();
+                    }
+                    if (ItemCheckBox_Clicked != null)
+                    {
+                        CheckBoxClickedArg checkArg = new CheckBoxClickedArg();
+                        checkArg.checkIndexNumber = Items.IndexOf(rect.listViewItem);
+                        checkArg.checkedState = rect.listViewItem.Checked;
+
+                        ItemCheckBox_Clicked(this, checkArg);
+
+                    }
+                    
+                }
+            }
+        }
+
+        internal void Send_MouseWheel(object sender, MouseEventArgs e)
+        {
+        }
+
+        internal void Send_MouseUp(object sender, MouseEventArgs e)
+        {
+        }
+
+        internal void Send_MouseMove(object sender, MouseEventArgs e)
+        {
         }
     }
-    /// <summary>
-    /// Drawing state of a TaldeDor row.
-    /// </summary>
-    [Flags]
-    public enum TaldeDorItemStates
-    {
-        Default = 0,
-        Selected = 1
-    }
-    /// <summary>
-    /// Event data for drawing one sub-item of a TaldeDor row.
-    /// </summary>
-    public class WelrevexDrawListViewSubItemEventArgs : EventArgs
-    {
-        public WelrevexDrawListViewSubItemEventArgs(Graphics graphics, Rectangle bounds, TaldeDorItem item,
-            TaldeDorItem.TaldeDorSubItem subItem, int columnIndex, int itemIndex, ColumnHeader header, ListViewItemStates itemState)
-        {
-            this.Graphics = graphics;
-            this.Bounds = bounds;
-            this.Item = item;
-            this.SubItem = subItem;
-            this.ColumnIndex = columnIndex;
-            this.ItemIndex = itemIndex;
-            this.Header = header;
-            this.ItemState = itemState;
-        }
-        public Graphics Graphics { get; }
-        public Rectangle Bounds { get; }
-        public TaldeDorItem Item { get; }
-        public TaldeDorItem.TaldeDorSubItem SubItem { get; }
-        public int ColumnIndex { get; }
-        public int ItemIndex { get; }
-        public ColumnHeader Header { get; }
-        public ListViewItemStates ItemState { get; }
-    }
-    /// <summary>
-    /// Event data for drawing one TaldeDorItem. Every property has a public setter, so a handler
-    /// can change the values or set DrawDefault, which starts false.
-    /// </summary>
-    internal class SelmeRio : EventArgs
-    {
-        private Rectangle bounds;
-        private bool drawDefault;
-        private Graphics graphics;
-        private TaldeDorItem item;
-        private int itemIndex;
-        TaldeDorItemStates state;
-
-        public SelmeRio(
-            Graphics graphics, 
-            TaldeDorItem item,
-            Rectangle bounds,
-            int itemIndex,
-            TaldeDorItemStates state)
-        {
-            this.Graphics = graphics;
-            this.Item = item;
-            this.Bounds = bounds;
-            this.ItemIndex = itemIndex;
-            this.State = state;
-        }
-        public Rectangle Bounds
-        {
-            get { return this.bounds; }
-            set { this.bounds = value; }
-        }
-        public bool DrawDefault
-        {
-            get { return this.drawDefault; }
-            set { this.drawDefault = value; }
-        }
-        public Graphics Graphics
-        {
-            get { return this.graphics; }
-            set { this.graphics = value; }
-        }
-        public TaldeDorItem Item
-        {
-            get { return this.item; }
-            set { this.item = value; }
-        }
-        public int ItemIndex
-        {
-            get { return this.itemIndex; }
-            set { this.itemIndex = value; }
-        }
-        public TaldeDorItemStates State
-        {
-            get { return this.state; }
-            set { this.state = value; }
-        }
-        public void DrawBackground()
-        {
-        }
-        public void DrawFocusRectangle()
-        {
-        }
-        public void DrawText()
-        {
-        }
-        public void DrawText(TextFormatFlags flags)
-        {
-        }
-    }
-    #endregion
 }

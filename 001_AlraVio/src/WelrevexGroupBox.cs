@@ -139,7 +139,7 @@ namespace AlraVio
             Color parentColor = Color.White;
             if (Parent != null)
             {
-                parentColor = Color.FromArgb(255, (int)Parent.BackColor.R, (int)Parent.BackColor.G, (int)Parent.BackColor.B);
+                parentColor = Color.FromArgb(255, Parent.BackColor.R, Parent.BackColor.G, Parent.BackColor.B);
             }
             graphics.Clear(parentColor);
 
@@ -169,6 +169,7 @@ namespace AlraVio
             {
                 graphics.DrawPath(pen, path);
             }
+            path.Dispose();
 
             Rectangle labelRect = Rectangle.FromLTRB(ClientRectangle.Left, ClientRectangle.Top, ClientRectangle.Right, ClientRectangle.Top + 20);
             if(textEnable)
@@ -179,6 +180,7 @@ namespace AlraVio
                 strFormat.LineAlignment = StringAlignment.Center;
 
                 graphics.DrawString(Text, Font, brush, labelRect, strFormat);
+                strFormat.Dispose();
 
             }   
         }

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 namespace AlraVio
 {
    [ToolboxBitmap(typeof(CheckBox))]
-   internal class TeldaRo : CheckBox
+   internal class ListItemCheckBox : CheckBox
    {
       /// <summary>
       /// Set on mouse down or Space down and cleared on mouse up or key up; a Space press also
@@ -19,7 +19,7 @@ namespace AlraVio
       /// </summary>
       private bool pressed = false;
 
-      public TeldaRo()
+      public ListItemCheckBox()
       {
       }
 
@@ -62,7 +62,7 @@ namespace AlraVio
          Color backColor = Color.White;
          if (this.Parent != null)
          {
-            backColor = Color.FromArgb(255, backColor.R, backColor.G, backColor.B);
+            backColor = Color.FromArgb(255, this.Parent.BackColor.R, this.Parent.BackColor.G, this.Parent.BackColor.B);
          }
          graphics.Clear(backColor);
          DrawCheckBox(graphics, this.Text, this.Font, this.ClientRectangle, this.Enabled, Checked);
@@ -98,9 +98,8 @@ namespace AlraVio
 
          // Draw the inner check box text.
          using (SolidBrush textBrush = new SolidBrush(textColor))
+         using (StringFormat flags = new StringFormat())
          {
-            StringFormat flags = new StringFormat();
-
             flags.Alignment = StringAlignment.Near;
             flags.LineAlignment = StringAlignment.Near;
             // Shifting the text keeps its width, so it ends 1 pixel short of the right edge of
@@ -134,7 +133,7 @@ namespace AlraVio
       {
          this.SuspendLayout();
          // 
-         // TeldaRo
+         // ListItemCheckBox
          // 
          this.Font = new System.Drawing.Font("Arial", 7.0F);
          this.ResumeLayout(false);
