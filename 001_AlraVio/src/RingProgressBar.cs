@@ -65,7 +65,6 @@ namespace AlraVio
         private int step;
         protected eControlStyle controlStyle;
         protected eDominateAxis dominateAxis;
-        private bool parentEvent = false;
         private Control subscribedParent;
         private string progressText;
 
@@ -102,19 +101,8 @@ namespace AlraVio
             ProgressText = "Loading...";
         }
 
-        protected override void InitLayout()
-        {
-            // parentEvent and subscribedParent keep the Resize subscription on the current parent
-            // only, so the handler is never attached twice. Parent must already be set at this point.
-            if (!parentEvent || Parent != subscribedParent)
-            {
-                AttachParent();
-                parentEvent = true;
-            }
-
-            base.InitLayout();
-        }
-
+        // subscribedParent keeps the Resize subscription on the current parent only, so the handler
+        // is never attached twice and a former parent lets the control go.
         protected override void OnParentChanged(EventArgs e)
         {
             AttachParent();
