@@ -743,15 +743,15 @@ namespace AlraVio
             this.StartThread();
 
             this.parentForm = parentForm;
-            parentForm.FormClosed += (s, e) => form_FormClosing(s, new FormClosingEventArgs(e.CloseReason, false));
+            parentForm.FormClosed += new FormClosedEventHandler(form_FormClosed);
         }
 
         /// <summary>
-        /// The form_ form closing.
+        /// The form_ form closed.
         /// </summary>
         /// <param name="sender">The sender<see cref="object"/>.</param>
-        /// <param name="e">The e<see cref="FormClosingEventArgs"/>.</param>
-        private void form_FormClosing(object sender, FormClosingEventArgs e)
+        /// <param name="e">The e<see cref="FormClosedEventArgs"/>.</param>
+        private void form_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.StopThread();
         }
