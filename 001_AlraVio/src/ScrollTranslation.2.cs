@@ -65,10 +65,6 @@ namespace AlraVio
         {
             float unviableRatio = (1.0f - scrollBarSizeRatio);
             scrollBarHandleLength = (int) (scrollBarSizeRatio * controlFrameLength);
-            if (reverseEnds)
-            {
-                unviableRatio = 1.0F - scrollBarSizeRatio;
-            }
             maxScrollBarTranslation = (int)(unviableRatio * controlFrameLength);
             SetScrollByValue();
         }
