@@ -105,7 +105,7 @@ namespace AlraVio
                 }
             }
 
-            if (this.Series == null && this.SeriesList == null && this.Axis != null)
+            if (this.Series == null && (this.SeriesList == null || this.SeriesList.Count == 0) && this.Axis != null)
             {
                 DrawAxis(graphics, this.Axis, graphRect);
             }

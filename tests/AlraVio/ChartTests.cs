@@ -56,6 +56,11 @@ namespace Tests.AlraVioLib
             Assert.Equal(XYPair.eRenderedNotVisibleEdge.eRightEdge, series.Data[50].RenderedNotVisibleEdge);
             Assert.Equal(0.5f, chart.Axis.narrowVScrollBar.ScrollBarSizeRatio, 3);
             Assert.Equal(0.1f, chart.Axis.narrowHScrollBar.ScrollBarSizeRatio, 3);
+
+            // Without a series the axis is still drawn: its frame's left edge is at x 57.
+            chart.SetSeries(null);
+            var empty = Ui.Render(chart);
+            Assert.NotEqual(empty.GetPixel(5, 150), empty.GetPixel(57, 150));
         }
 
         [Fact]
