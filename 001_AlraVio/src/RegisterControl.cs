@@ -164,7 +164,7 @@ namespace AlraVio
             return true;
         }
 
-        private throughput_t ParseFormat(string str, int span,eBitFormat bitFormat)
+        private throughput_t ParseFormat(string str, int span,eBitFormat bitFormat, throughput_t current)
         {
             switch (bitFormat)
             {
@@ -173,7 +173,7 @@ namespace AlraVio
                     if (!BinaryAsciiToHex(str, out binaryvalue))
                     {
                         MessageBox.Show("'" + str + "' is an Invalid Binary Number");
-                        return 0;
+                        return current;
                     }
                     return binaryvalue;
                 case eBitFormat.eDec:
@@ -181,7 +181,7 @@ namespace AlraVio
                     if (!throughput_t.TryParse(str, out decvalue))
                     {
                         MessageBox.Show("'" + str + "' is an Invalid Decimal Number");
-                        return 0;
+                        return current;
                     }
                     return decvalue;
                 case eBitFormat.eHex:
@@ -189,7 +189,7 @@ namespace AlraVio
                     if (!throughput_t.TryParse(str, System.Globalization.NumberStyles.HexNumber, null, out hexvalue))
                     {
                         MessageBox.Show("'" + str + "' is an Invalid Hex Number");
-                        return 0;
+                        return current;
                     }
                     return hexvalue;
                 default:
@@ -596,7 +596,7 @@ namespace AlraVio
                 Rectangle invalidateRect = new Rectangle(rf.X, rf.Y - 20, rf.Width, rf.Height+20);
                 Invalidate(invalidateRect);
 
-                bitInfoEditing.Value = ParseFormat(val, bitInfoEditing.Span, bitInfoEditing.bitFormat);
+                bitInfoEditing.Value = ParseFormat(val, bitInfoEditing.Span, bitInfoEditing.bitFormat, bitInfoEditing.Value);
                 BitsToValue(currentRegister);
                 if (ConvertRegIndex.Convert(currentRegister.RegIndex) > -1)
                 {

@@ -70,6 +70,14 @@ namespace Tests.AlraVioLib
             Edit(ctrl.BitInfo[0], "1010", 0);                   // four-bit fields are edited in binary
             Assert.Equal(new[] { "1:A1" }, writes);
             Assert.Empty(editor.Controls.OfType<TextBox>());
+
+            // A value that does not parse is refused, and the register keeps what it held.
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox)).ToList().ForEach(f => f.Close());
+            closer.Start();
+            Edit(ctrl.BitInfo[0], "102", 0);
+            closer.Dispose();
+            Assert.Equal(0xA1u, chip[1]);
         }
 
         [Fact]
