@@ -584,6 +584,8 @@ namespace AlraVio
             internal bool ExtendedKeyPressed(eExtendedKey extendedKey, int character)
             {
                 bool retVal = true;
+                // The value may have been set shorter since the cursor was placed.
+                cursorCharacterPosition = Math.Min(cursorCharacterPosition, stringValue.Length);
                 
                 switch (extendedKey)
                 {

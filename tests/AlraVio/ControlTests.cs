@@ -78,6 +78,21 @@ namespace Tests.AlraVioLib
             upDown.ValueType = WelrevexNumericUpDown.eValueType.Float;
             valueClass.GetType().GetProperty("ValueAsString").SetValue(valueClass, "2.5");
             Assert.Equal(2.5f, upDown.ValueFloat);
+
+            // A value shortened after editing leaves the cursor past its end; the next digit goes in.
+            var edited = new WelrevexNumericUpDown { Size = new Size(80, 20), Value = 10 };
+            Ui.Render(edited);
+            Ui.Call(edited, "OnMouseDown", Ui.Mouse(5, 5));
+            Key(edited, Keys.Return);
+            edited.Value = 5;
+            Key(edited, Keys.D1);
+        }
+
+        static void Key(Control control, Keys key)
+        {
+            var message = Message.Create(control.Handle, 0x100, (System.IntPtr)key, System.IntPtr.Zero);
+            typeof(Control).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(control, new object[] { message, key });
         }
 
         [Fact]
