@@ -135,6 +135,15 @@ namespace Tests.AlraVioLib
             var editor = new Component.HelperLineEditor(RectangleF.Empty, new Timer(), 42, null);
             Assert.Equal("42", editor.Text);
             Assert.Equal(42, editor.Value);
+
+            // Text of the Character type is kept when editing ends, and nothing changed.
+            var letter = new Component.HelperLineEditor(RectangleF.Empty, new Timer(), null) { ValueType = Component.HelperLineEditor.eValueType.Character, Text = "A" };
+            int changes = 0;
+            letter.TextChanged += (s, e) => changes++;
+            letter.StartEditing();
+            letter.EndEditing();
+            Assert.Equal("A", letter.Text);
+            Assert.Equal(0, changes);
         }
     }
 }

@@ -225,7 +225,7 @@ namespace Component
         {
             // Numeric text goes through Value and back to normalize it. For example, Hex "00ff"
             // parses to 255 and becomes "FF", and empty text becomes "0".
-            if (ValueType != eValueType.String)
+            if (ValueType != eValueType.String && ValueType != eValueType.Character)
             {
                 text = ValueToString(Value);
             }
