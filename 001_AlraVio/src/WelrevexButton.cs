@@ -264,17 +264,16 @@ namespace AlraVio
 				int pos = -1;   // char under the king
 				int currChar = -1;     // coget current pos
 				bool haveKey = false;
-				// currChar counts positions in the original text, and every '&' is left out of sb.
-				// With one '&', the character that followed it sits at index pos in sb: "Sa&ve"
-				// gives sb "Save" and pos 2, which is 'v'. With several '&', pos holds the last
-				// one.
+				// A single '&' is left out of sb and marks the character after it, whose index in
+				// sb is pos: "Sa&ve" gives sb "Save" and pos 2, which is 'v'. "&&" puts one '&' in
+				// sb and marks nothing, nor does a trailing '&'. With several marks, pos holds the
+				// last one.
 				foreach (char c in this.Text)
 				{
 					currChar++;
-					if (c == '&')
+					if (c == '&' && !set)
 					{
 						haveKey = true;
-						pos = currChar;
 						if (chunk.sb.Length > 0)
 						{
 							framgents.Add(chunk);
@@ -284,7 +283,12 @@ namespace AlraVio
 						set = true;
 					}
 					else
+					{
+						if (set && c != '&')
+							pos = sb.Length;
+						set = false;
 						sb.Append(c);
+					}
 				}
 				// since we do not add the last element
 				if (chunk != null && chunk.sb.Length > 0)
@@ -326,7 +330,7 @@ namespace AlraVio
 						ranges.Add(new CharacterRange(0, 1));
 						ranges.Add(new System.Drawing.CharacterRange(pos + 1, sb.ToString().Length - pos - 1));  // the remaining text hopefully
 					}
-					if (pos == sb.ToString().Length - 1)
+					else if (pos == sb.ToString().Length - 1)
 					{
 						// must be end - one char before
 						range = 1;

@@ -20,6 +20,17 @@ namespace Tests.AlraVioLib
             Ui.Call(button, "OnKeyDown", new KeyEventArgs(Keys.Space));
             Ui.Call(button, "OnKeyUp", new KeyEventArgs(Keys.Space));
             Assert.Equal(new[] { "down", "click", "up" }, seen);
+
+            // A trailing '&' marks nothing, "&&" shows one '&', and a lone marked character is measured.
+            foreach (var text in new[] { "Save&", "A&&B", "&A" })
+                Ui.Render(new WelrevexButton { Text = text, Size = new Size(120, 30) });
+
+            // With several marks the last one is underlined: "&File &Edit" draws as "File &Edit".
+            var last = Ui.Render(new WelrevexButton { Text = "File &Edit", Size = new Size(120, 30) });
+            var both = Ui.Render(new WelrevexButton { Text = "&File &Edit", Size = new Size(120, 30) });
+            for (int x = 0; x < 120; x++)
+                for (int y = 0; y < 30; y++)
+                    Assert.Equal(last.GetPixel(x, y), both.GetPixel(x, y));
         }
 
         class ScrollBarProbe : WelrevexHScrollBar
