@@ -1260,7 +1260,15 @@ namespace MAXREFDES75_calibration_GUI {
             // The offset is the low code minus the code the fitted line predicts for the measured
             // low voltage. With 0.63 V and 9.38 V, 0.63 / gain = 4128.77, which rounds to 4129, so
             // the offset is 4096 - 4129 = -33.
-            int DAC_offset_LSB = DAC_low_value - Convert.ToInt32((DAC_low_voltage / DAC_gain_LSB));
+            int DAC_offset_LSB;
+            try {
+                DAC_offset_LSB = DAC_low_value - Convert.ToInt32((DAC_low_voltage / DAC_gain_LSB));
+            }
+            catch {
+                MessageBox.Show("Error: the two voltages give no DAC gain.\r\nStopping here, nothing was changed.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Ask_For_Result.Close();
+                return;
+            }
 
             Label my_label3 = new System.Windows.Forms.Label();
             my_label3.Text = string.Format("Results:\r\nDAC gain {0:0.0000000000}V/LSB\r\nDAC offset {1:d}LSB ", DAC_gain_LSB, DAC_offset_LSB);

@@ -228,6 +228,17 @@ namespace Tests.Program
                 Assert.Equal(-33, Board<int>(run.Device.Read_DAC_offset));
                 Assert.Equal(8.75 / 57344, Board<float>(run.Device.Read_DAC_gain), 9);
             }
+            // The same voltage at both points gives no gain: the procedure stops, and the board keeps its own.
+            using (var run = new ProgramRun().Start())
+            {
+                run.When("DAC Calibration - Low Point", w => { SetText(w, 0, "5"); ProgramRun.Click(w, "OK"); });
+                run.When("DAC Calibration - High Point", w => { SetText(w, 0, "5"); ProgramRun.Click(w, "OK"); });
+                run.When("ERROR", w => w.Close());
+                var gain = Board<float>(run.Device.Read_DAC_gain);
+                run.Get<WelrevexButton>("Calibrate_DAC_button").PerformClick();
+
+                Assert.Equal(gain, Board<float>(run.Device.Read_DAC_gain));
+            }
         }
 
         [Fact]
