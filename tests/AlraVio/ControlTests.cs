@@ -138,6 +138,11 @@ namespace Tests.AlraVioLib
             Ui.Render(track);
             Ui.Call(track, "OnMouseDown", Ui.Mouse(200, 20));
             Assert.Equal(5, track.Value);
+
+            var upright = new WelrevexVTrackBar { Size = new Size(45, 220), Maximum = 100, TickFrequency = 10 };
+            Ui.Render(upright);
+            Ui.Call(upright, "OnMouseDown", Ui.Mouse(20, 20));
+            Assert.Equal(5, upright.Value);
         }
 
         [Fact]

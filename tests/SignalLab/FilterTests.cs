@@ -147,7 +147,11 @@ namespace Tests.SignalLab
             iir.Taps.Add(1, 1);       // (A, B): y[n] = x[n] + 0.5 y[n-1], a gain of 2 at DC
             iir.Taps.Add(-0.5, 0);
             gen.OutputPin.Connect(iir.InputPin);
-            Assert.Equal(2, Next(Measure<Mean>(iir.OutputPin), 1), 9);
+            var mean = Measure<Mean>(iir.OutputPin);
+            Assert.Equal(2, Next(mean, 1), 9);
+
+            Part(new Iir()).Taps = iir.Taps;                  // a copy: iir keeps its own
+            Assert.Equal(2, Next(mean, 1), 9);
         }
 
         [Fact]
